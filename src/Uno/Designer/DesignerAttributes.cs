@@ -83,6 +83,11 @@ namespace Uno.Designer
 		{
 			EntityClass = entityClass;
 		}
+
+		public ComponentOfAttribute(System.Type entityClass)
+		{
+			EntityClass = entityClass.FullName;
+		}
 	}
 
 	public class DefaultComponentAttribute : System.Attribute
@@ -92,6 +97,11 @@ namespace Uno.Designer
 		public DefaultComponentAttribute(string componentClass)
 		{
 			ComponentClass = componentClass;
+		}
+
+		public DefaultComponentAttribute(System.Type componentClass)
+		{
+			ComponentClass = componentClass.FullName;
 		}
 	}
 

@@ -70,6 +70,11 @@ namespace Uno.Styling
 				}
 				return _inheritedStyle;
 			}
+			set
+			{
+				_localStyle = value;
+				InvalidateStyle();
+			}
 		}
 
 		public virtual void InvalidateStyle()
@@ -249,6 +254,11 @@ namespace Uno.Styling
 		public override string ToString()
 		{
 			return hashCode.ToString();
+		}
+
+		public StyleProperty(T defaultValue)
+			: this(defaultValue, PropertyFlags.None)
+		{
 		}
 
 		public StyleProperty(T defaultValue, PropertyFlags flags)
