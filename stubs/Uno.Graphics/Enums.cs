@@ -11,4 +11,39 @@ namespace Uno.Graphics
 		UShort,
 		UInt,
 	}
+
+	public enum Format
+	{
+		RGBA8888,
+	}
+
+	public enum BlendOperand
+	{
+		Zero,
+		One,
+		SrcColor,
+		SrcAlpha,
+		OneMinusSrcAlpha,
+		DstColor,
+	}
+
+	public enum VertexAttributeType
+	{
+		Float,
+		Float2,
+		Float3,
+		Float4,
+	}
+
+	public enum BufferUsage
+	{
+		None,
+		Immutable,
+		Dynamic,
+	}
+
+	public enum SamplerState
+	{
+		LinearClamp,
+	}
 }
