@@ -29,6 +29,15 @@ namespace Uno
 			return new Float4x4(new Float4(s.X, 0, 0, 0), new Float4(0, s.Y, 0, 0), new Float4(0, 0, s.Z, 0), new Float4(0, 0, 0, 1));
 		}
 
+		/// <summary>The rotation matrix of the unit quaternion q.</summary>
+		public static Float4x4 Rotation(Float4 q)
+		{
+			var x = Vector.Transform(new Float3(1, 0, 0), q);
+			var y = Vector.Transform(new Float3(0, 1, 0), q);
+			var z = Vector.Transform(new Float3(0, 0, 1), q);
+			return new Float4x4(new Float4(x, 0), new Float4(y, 0), new Float4(z, 0), new Float4(0, 0, 0, 1));
+		}
+
 		/// <summary>The inverse by cofactors; a singular matrix gives infinities or NaN.</summary>
 		public static Float4x4 Invert(Float4x4 m)
 		{

@@ -21,6 +21,11 @@ namespace Uno
 				b.W * a.W - b.X * a.X - b.Y * a.Y - b.Z * a.Z);
 		}
 
+		public static Float4 Conjugate(Float4 q)
+		{
+			return new Float4(-q.X, -q.Y, -q.Z, q.W);
+		}
+
 		/// <summary>Yaw turns about Y, pitch about X and roll about Z; roll is applied first, then
 		/// pitch, then yaw.</summary>
 		public static Float4 FromEulerAngle(float yaw, float pitch, float roll)

@@ -1,7 +1,5 @@
 using Uno;
 using Uno.Graphics;
-using Uno.Scenes.Styling;
-using Uno.Scenes.Serialization;
 using Uno.Designer;
 
 namespace Uno.Scenes {

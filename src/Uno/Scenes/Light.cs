@@ -1,7 +1,6 @@
 using System;
 using Uno;
 using Uno.Graphics;
-using Uno.Scenes.Serialization;
 using Uno.Designer;
 
 namespace Uno.Scenes

@@ -1,6 +1,5 @@
 using Uno;
 using Uno.Platform;
-using Uno.Scenes.Styling;
 
 namespace Uno.Scenes
 {

@@ -1,9 +1,7 @@
 using Uno;
 using Uno.Collections;
 using Uno.Graphics;
-using Uno.Scenes.Serialization;
 using Uno.Designer;
-using Uno.Text;
 using Uno.Styling;
 
 namespace Uno.Scenes

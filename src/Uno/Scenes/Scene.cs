@@ -1,7 +1,6 @@
 using System;
 using Uno;
 using Uno.Scenes;
-using Uno.Scenes.Serialization;
 using Uno.Geometry;
 using Uno.Graphics;
 using Uno.Designer;
