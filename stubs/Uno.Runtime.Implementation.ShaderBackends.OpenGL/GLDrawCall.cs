@@ -61,9 +61,11 @@ namespace Uno.Runtime.Implementation.ShaderBackends.OpenGL
 		public void Uniform(int index, Float3x3 value) { Set(index, GLProgramInput.Uniform, value); }
 		public void Uniform(int index, Float4x4 value) { Set(index, GLProgramInput.Uniform, value); }
 		public void Uniform(int index, Float3[] value) { Set(index, GLProgramInput.Uniform, value); }
+		public void Uniform(int index, Float4x4[] value) { Set(index, GLProgramInput.Uniform, value); }
 
 		public void Sampler(int index, Texture2D texture) { Set(index, GLProgramInput.Sampler, texture); }
 		public void Sampler(int index, Texture2D texture, SamplerState state) { Set(index, GLProgramInput.Sampler, texture); }
+		public void Sampler(int index, TextureCube texture) { Set(index, GLProgramInput.Sampler, texture); }
 
 		public void Draw(int count, IndexType indexType, IndexBuffer indexBuffer)
 		{

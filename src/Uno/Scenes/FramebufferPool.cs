@@ -42,5 +42,8 @@ namespace Uno.Scenes
 		{
 			framebufferPool.Update();
 		}
+
+		/// <summary>How many framebuffers are locked and not yet released.</summary>
+		public static int LockedCount { get { return framebufferPool.LockedCount; } }
 	}
 }

@@ -12,6 +12,7 @@ namespace Uno.Scenes {
 		readonly ModelDrawable _drawable;
 
 		internal ModelMesh ModelMesh { get { return _drawable.Mesh; } }
+		internal ModelDrawable Drawable { get { return _drawable; } }
 
 		/// <summary>
 		/// The dirty flags are already set by the chained constructor.

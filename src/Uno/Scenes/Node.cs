@@ -188,6 +188,14 @@ namespace Uno.Scenes
 					return true;
 			return false;
 		}
+
+		/// <summary>
+		/// Calls action on every node of type T in the tree below and including this one.
+		/// </summary>
+		public void TraverseType<T>(System.Action<T> action)
+		{
+			Traverse(new VisitAction<T>(action).VisitNode);
+		}
 	}
 
 	class VisitAction<T> : VisitType<T>
@@ -212,5 +220,11 @@ namespace Uno.Scenes
 	abstract class VisitType<T>
 	{
 		protected abstract bool Visit(T node);
+
+		/// <summary>Visits node when it is a T; other nodes are passed over.</summary>
+		public bool VisitNode(INode node)
+		{
+			return node is T && Visit((T)node);
+		}
 	}
 }

@@ -1,4 +1,3 @@
-using Lorsara.CalreTec.GBuffers.Passes;
 using Uno;
 using Uno.Graphics;
 using Uno.Scenes;

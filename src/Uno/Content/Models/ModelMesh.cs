@@ -25,6 +25,7 @@ namespace Uno.Content.Models
 		public VertexAttributeArray Positions { get { return Attribute("Position"); } }
 		public VertexAttributeArray Normals { get { return Attribute("Normal"); } }
 		public VertexAttributeArray TexCoords { get { return Attribute("TexCoord"); } }
+		public VertexAttributeArray Tangents { get { return Attribute("Tangent"); } }
 
 		public int VertexCount { get { return Positions != null ? Positions.Count : 0; } }
 		public int IndexCount { get { return Indices != null ? Indices.Count : 0; } }

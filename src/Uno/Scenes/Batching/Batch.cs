@@ -107,6 +107,7 @@ namespace Uno.Scenes.Batching
 		public BatchVertexBuffer Positions { get; private set; }
 		public BatchVertexBuffer Normals { get; private set; }
 		public BatchVertexBuffer TexCoord0s { get; private set; }
+		public BatchVertexBuffer Tangents { get; private set; }
 		public BatchVertexBuffer Attrib0Buffer { get; private set; }
 		public BatchVertexBuffer Attrib1Buffer { get; private set; }
 		public BatchVertexBuffer Attrib2Buffer { get; private set; }
@@ -117,6 +118,7 @@ namespace Uno.Scenes.Batching
 			Positions = new BatchVertexBuffer(vertexCount);
 			Normals = new BatchVertexBuffer(vertexCount);
 			TexCoord0s = new BatchVertexBuffer(vertexCount);
+			Tangents = new BatchVertexBuffer(vertexCount);
 			Attrib0Buffer = new BatchVertexBuffer(vertexCount);
 			Attrib1Buffer = new BatchVertexBuffer(vertexCount);
 			Attrib2Buffer = new BatchVertexBuffer(vertexCount);

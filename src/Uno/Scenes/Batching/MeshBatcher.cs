@@ -29,6 +29,8 @@ namespace Uno.Scenes.Batching
 				var t = mesh.TexCoords.GetFloat4(index);
 				batch.TexCoord0s.Write(new Float2(t.X, t.Y));
 			}
+			if (mesh.Tangents != null)
+				batch.Tangents.Write(mesh.Tangents.GetFloat4(index));
 		}
 	}
 
