@@ -327,7 +327,7 @@ namespace CubeTree
 		        // Stored scales are divided by 5 before drawing. For example, a depth 5 branch
 		        // cube draws at scale 1.
 		        ent.Transform.Scaling = i.Scaling/5;
-		        ent.OnDraw();
+		        ent.Draw();
 	        }
             
 	        foreach (var i in Leaves)
@@ -336,7 +336,7 @@ namespace CubeTree
 		        var ent = Children[Children.Count - 1] as Entity;
 		        Float3 pos = new Float3(radAng(new Float2(i.X, i.Y)), i.Z);
 		        ent.Transform.Position = pos;
-		        ent.OnDraw();
+		        ent.Draw();
 	        }
         }
 

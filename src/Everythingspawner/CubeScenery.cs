@@ -2,11 +2,9 @@ using Uno;
 using Uno.Content.Models;
 using Uno.Graphics;
 using Uno.Scenes;
-using Uno.UX;
 using Uno.Scenes.Batching;
 using Uno.Runtime.Implementation.Internal;
 using Uno.Runtime.Implementation.ShaderBackends.OpenGL;
-using Lorsara.CalreTec.GBuffers.Passes;
 
 namespace Everythingspawner
 {

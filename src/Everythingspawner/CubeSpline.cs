@@ -1,6 +1,4 @@
 using Uno;
-using Uno.UX;
-using Uno.IO;
 using Uno.Scenes;
 using Uno.Scenes.Batching;
 using Uno.Designer;
@@ -10,16 +8,8 @@ using Uno.Collections;
 using Uno.Runtime.Implementation;
 using Uno.Runtime.Implementation.Internal;
 using Uno.Runtime.Implementation.ShaderBackends.OpenGL;
-using Uno.Runtime.Implementation.Graphics;
-using Uno.Behaviors;
-using Uno.Behaviors.Animation;
-using Uno.Behaviors.Behaviors;
-using Uno.Behaviors.Easing;
 using Lorsara;
 using Lorsara.CalreTec;
-using Lorsara.CalreTec.Nodes;
-using Lorsara.CalreTec.Nodes.Spiral;
-using Lorsara.CalreTec.Nodes.Flicker;
 
 namespace Everythingspawner
 	{

@@ -1,5 +1,4 @@
 using Uno;
-using Uno.UX;
 using Uno.Designer;
 using Uno.Scenes;
 

@@ -1,13 +1,14 @@
 using Uno;
 using Uno.Collections;
-using Uno.Audio;
 
 using Uno.Scenes;
 using Uno.Graphics;
-using Uno.Versioning;
 using Experimental;
 using Experimental.Audio;
 using Uno.Designer;
+using float2 = Uno.Float2;
+using float3 = Uno.Float3;
+using float4 = Uno.Float4;
 
 namespace Everythingspawner
 {
@@ -17,7 +18,7 @@ namespace Everythingspawner
 		List<Transform> _tList = new List<Transform>();
 		int _width = 50, _length = 50;
 		float _spacing = 5.0f;
-		float3 _scale = float3(1.0f, 1.0f, 0.5f);
+		float3 _scale = new float3(1.0f, 1.0f, 0.5f);
 
 		public Entity Tile { set { updateTile(value); } }
 		[Group("Grid")]
@@ -177,7 +178,7 @@ namespace Everythingspawner
 			// because that transform sits at ((Width-1)*spacing, (Length-1)*spacing). Subtracting
 			// 0.5 then centres the rings. With 50 tiles at spacing 5, p.X 122.5 becomes 0.5 and
 			// then 0.
-			rt.XY = float2(p.X / _tList[_tList.Count - 1].Position.X, p.Y / _tList[_tList.Count - 1].Position.Y);
+			rt.XY = new float2(p.X / _tList[_tList.Count - 1].Position.X, p.Y / _tList[_tList.Count - 1].Position.Y);
 			rt.XY -= 0.5f;
 			var r = rt.X * rt.X + rt.Y * rt.Y;
 
@@ -222,9 +223,9 @@ namespace Everythingspawner
 				var offset = offsetY + offsetX;
 				
 				ent.Transform.Position = p;
-				ent.Transform.RotationDegrees = float3(offset, 0.0f, 0.0f);
+				ent.Transform.RotationDegrees = new float3(offset, 0.0f, 0.0f);
 
-				ent.OnDraw();
+				ent.Draw();
 			}
 		}
 	}
@@ -358,7 +359,7 @@ namespace Everythingspawner
 			CurrentNode.RaiseEvent(args);
 		}
 
-		public virtual bool Traverse(Predicate<INode> visit)
+		public virtual bool Traverse(System.Predicate<INode> visit)
 		{
 			// The switcher itself is visited first, then only the current node's subtree.
 			if (visit != null && visit(this)) return true;
@@ -435,7 +436,7 @@ namespace Everythingspawner
 				{
 					for (int z = 0; z < _height; z++)
 					{
-						coordList.Add(float3((float)x, (float)y, (float)z) * _spacing);
+						coordList.Add(new float3((float)x, (float)y, (float)z) * _spacing);
 					}
 				}
 			}
@@ -449,7 +450,7 @@ namespace Everythingspawner
 			var zP = p.Z / coordList[coordList.Count - 1].Z;
 			var yP = p.Y / coordList[coordList.Count - 1].Y;
 
-			return float3(xP, yP, zP);
+			return new float3(xP, yP, zP);
 
 		}
 
@@ -503,7 +504,7 @@ namespace Everythingspawner
 					if (calc > Threshold)
 					{
 						ent.Transform.Position = pos;
-						ent.OnDraw();
+						ent.Draw();
 					}
 				}
 				
@@ -581,7 +582,7 @@ namespace Everythingspawner
 			{
 				for(int j = 0; j < _length; j++)
 				{
-					var t = float2(i * _spacing, j * _spacing);
+					var t = new float2(i * _spacing, j * _spacing);
 					// The seed is i*j, so every cell in row 0 or column 0 gets seed 0 and they
 					// move in step. offsetterList stays index-aligned with coordList.
 					calculateOffsetters(i * j);
@@ -605,8 +606,8 @@ namespace Everythingspawner
 				{
 					// Z swings between -zOffset and +zOffset. The frequency comes from each cell's
 					// random X.
-					ent.Transform.Position = float3(coordList[i], Math.Sin(offsetterList[i].X * AnimTime * AnimSpeed) * zOffset);
-					ent.OnDraw();
+					ent.Transform.Position = new float3(coordList[i], Math.Sin(offsetterList[i].X * AnimTime * AnimSpeed) * zOffset);
+					ent.Draw();
 				}
 				
 			}

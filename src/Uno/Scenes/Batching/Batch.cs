@@ -6,14 +6,15 @@ namespace Uno.Scenes.Batching
 	/// </summary>
 	public class BatchVertexBuffer
 	{
-		readonly float[] _data;
+		readonly int _capacity;
+		float[] _data;
 		int _floats;
 		int _components;
 		Uno.Graphics.VertexBuffer _vertexBuffer;
 
 		public BatchVertexBuffer(int capacity)
 		{
-			_data = new float[capacity * 4];
+			_capacity = capacity;
 		}
 
 		public int Count { get { return _components == 0 ? 0 : _floats / _components; } }
@@ -33,7 +34,8 @@ namespace Uno.Scenes.Batching
 				if (_vertexBuffer == null)
 				{
 					var bytes = new byte[_floats * 4];
-					System.Buffer.BlockCopy(_data, 0, bytes, 0, bytes.Length);
+					if (_floats > 0)
+						System.Buffer.BlockCopy(_data, 0, bytes, 0, bytes.Length);
 					_vertexBuffer = new Uno.Graphics.VertexBuffer(new Buffer(bytes), Uno.Graphics.BufferUsage.Immutable);
 				}
 				return _vertexBuffer;
@@ -47,10 +49,13 @@ namespace Uno.Scenes.Batching
 		void Append(int components, float x, float y, float z, float w)
 		{
 			if (_components == 0)
+			{
 				_components = components;
+				_data = new float[_capacity * components];
+			}
 			if (components != _components)
 				throw new System.ArgumentException("A stream of " + _components + "-float vertices was given " + components + " floats");
-			if (_floats + components > _data.Length / 4 * _components)
+			if (_floats + components > _data.Length)
 				throw new System.InvalidOperationException("The batch stream is full at " + Count + " vertices");
 			_data[_floats++] = x;
 			_data[_floats++] = y;
