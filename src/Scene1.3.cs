@@ -1,31 +1,13 @@
 using Uno;
 using Uno.Content;
 using Uno.Platform;
-using Uno.UX;
 using Uno.Collections;
-using Uno.Text;
-using Uno.Animations;
 using Uno.Graphics;
 using Uno.Content.Models;
 using Uno.Scenes;
-using Fuse;
-using Fuse.Animations;
-using Fuse.Resources;
-using Fuse.Controls;
-using Fuse.Navigation;
-using Fuse.Elements;
-using Uno.Scenes.Geometries;
-using Fuse.Effects;
-using Fuse.Triggers;
-using Fuse.Triggers.Gestures;
 using Lorsara.CalreTec;
 using Everythingspawner;
-using Uno.Audio;
-using Fuse.Mini;
-using love.DemoLand;
-using Uno.IO;
 using CubeTree;
-using Fuse.Input;
 using Uno.Compiler.ExportTargetInterop;
 
 public partial class Scene1 : Uno.Scenes.Scene

@@ -1028,4 +1028,257 @@ public partial class Scene1: Scene
     /// Transform fields use the short name through the using directive.
     /// </summary>
     Uno.Scenes.Transform Transform522;
+
+    static Scene1()
+    {
+        _TypeInit();
+    }
+
+    /// <summary>
+    /// Creates every part of the scene and joins them into one tree: the animation and the nodes it
+    /// drives, the camera, and the post-process overlay around the deferred renderer around the 3D
+    /// content. The key data of the curves is missing, so each curve holds, as one key at time 0,
+    /// the value its property has here.
+    /// </summary>
+    public Scene1()
+    {
+        Animation = new Animation { Length = 10 };
+        Postproc = new EverythingSpawner.TextStuff();
+        NewNodeSwitcher1 = new Everythingspawner.NewNodeSwitcher();
+        GridController1 = new Everythingspawner.GridController { Tile = CubeEntity() };
+        GridController_Copy = new Everythingspawner.GridController { Tile = CubeEntity() };
+        CalreTec_Copy = new Lorsara.CalreTec.CalreTec();
+        Treescene = new Entity();
+        Scenographyparticles1 = new Everythingspawner.Scenographyparticles { Particle = LeafEntity() };
+        Transform39 = new Transform();
+        Ground = new Entity();
+        Transform41 = new Transform();
+        SpotLight12 = new Entity();
+        Transform44 = new Transform();
+        Tree1 = NewTree();
+        Transform37 = new Transform();
+        Tree_Copy = NewTree();
+        Transform372 = new Transform();
+        Tree_Copy_2 = NewTree();
+        Transform3722 = new Transform();
+        Tree_Copy_3 = NewTree();
+        Transform37222 = new Transform();
+        Tree_Copy_4 = NewTree();
+        Transform372222 = new Transform();
+        Transform11 = new Transform();
+        Robot = new Entity();
+        Headcontroller = new Entity();
+        DefaultMaterial3 = new DefaultMaterial();
+        Transform2 = new Transform();
+        ArmController = new Entity();
+        Transform4 = new Transform();
+        Transform180 = new Transform();
+        Vikingskipet = new Entity();
+        VikingskipetGlass = new DefaultMaterial();
+        Transform19 = new Transform();
+        Transform5 = new Transform();
+        ParticleEngine2k1 = new Everythingspawner.ParticleEngine2k();
+        Transform51 = new Transform();
+        CubeSpline1 = new Everythingspawner.CubeSpline();
+        TerrainPart1 = new Everythingspawner.TerrainPart();
+        Transform52 = new Transform();
+        TextPart1 = new Everythingspawner.TextPart();
+        PointLight3 = new Entity();
+        PointLight3PointLight = new PointLight();
+        FlickerNode1 = new Everythingspawner.FlickerNode();
+        FloatNode1 = new Everythingspawner.FloatNode();
+        Camera1 = new Entity();
+        Camera1Transform = new Transform();
+        Camera1Camera = new Frustum();
+        Transform522 = new Transform();
+
+        Camera1.Components.Add(Camera1Transform);
+        Camera1.Components.Add(Camera1Camera);
+        Camera = Camera1;
+        Scenographyparticles1.Components.Add(Transform39);
+        Ground.Components.Add(Transform41);
+        SpotLight12.Components.Add(Transform44);
+        SpotLight12.Components.Add(new SpotLight());
+        Tree1.Components.Add(Transform37);
+        Tree_Copy.Components.Add(Transform372);
+        Tree_Copy_2.Components.Add(Transform3722);
+        Tree_Copy_3.Components.Add(Transform37222);
+        Tree_Copy_4.Components.Add(Transform372222);
+        Headcontroller.Components.Add(Transform2);
+        Headcontroller.Components.Add(new MeshRenderer { Material = DefaultMaterial3 });
+        ArmController.Components.Add(Transform4);
+        Vikingskipet.Components.Add(Transform19);
+        Vikingskipet.Components.Add(new MeshRenderer { Material = VikingskipetGlass });
+        ParticleEngine2k1.Components.Add(Transform51);
+        ParticleEngine2k1.Children.Add(LeafEntity());
+        PointLight3.Components.Add(new Transform());
+        PointLight3.Components.Add(PointLight3PointLight);
+
+        Children.Add(Animation);
+        Children.Add(new Everythingspawner.MusicPlayer { Animation = Animation });
+        Children.Add(TextPart1);
+        Children.Add(FlickerNode1);
+        Children.Add(FloatNode1);
+        Children.Add(Camera1);
+        Children.Add(TransformEntity(Transform522));
+        Children.Add(Postproc);
+        Postproc.Children.Add(CalreTec_Copy);
+        NewNodeSwitcher1.Nodes.Add(GridController1);
+        NewNodeSwitcher1.Nodes.Add(GridController_Copy);
+        CalreTec_Copy.Children.Add(NewNodeSwitcher1);
+        CalreTec_Copy.Children.Add(Treescene);
+        Treescene.Children.Add(Scenographyparticles1);
+        Treescene.Children.Add(Ground);
+        Treescene.Children.Add(SpotLight12);
+        Treescene.Children.Add(Tree1);
+        Treescene.Children.Add(Tree_Copy);
+        Treescene.Children.Add(Tree_Copy_2);
+        Treescene.Children.Add(Tree_Copy_3);
+        Treescene.Children.Add(Tree_Copy_4);
+        // A transform whose entity already has one stands on an entity of its own, next to it.
+        Treescene.Children.Add(TransformEntity(Transform11));
+        CalreTec_Copy.Children.Add(Robot);
+        Robot.Children.Add(Headcontroller);
+        Robot.Children.Add(ArmController);
+        Robot.Children.Add(TransformEntity(Transform180));
+        CalreTec_Copy.Children.Add(Vikingskipet);
+        CalreTec_Copy.Children.Add(TransformEntity(Transform5));
+        CalreTec_Copy.Children.Add(ParticleEngine2k1);
+        CalreTec_Copy.Children.Add(CubeSpline1);
+        CalreTec_Copy.Children.Add(TerrainPart1);
+        CalreTec_Copy.Children.Add(TransformEntity(Transform52));
+        CalreTec_Copy.Children.Add(PointLight3);
+
+        Hold(0, Camera1Transform.Position);
+        Hold(3, Camera1Transform.RotationDegrees);
+        Hold(6, Camera1Camera.FovDegrees);
+        Hold(7, Camera1Camera.ZNear);
+        Hold(8, Camera1Camera.ZFar);
+        Hold(9, Transform39.Position);
+        Hold(12, Transform39.RotationDegrees);
+        Hold(15, Scenographyparticles1.AnimTime);
+        Hold(16, ParticleEngine2k1.AnimTime);
+        Hold(17, ParticleEngine2k1.ball);
+        Hold(18, ParticleEngine2k1.Threshold);
+        Hold(19, 10); // ParticleEngine2k1.Spacing, write-only, set to 10 by its constructor
+        Hold(20, ParticleEngine2k1.amp);
+        Hold(21, Transform44.Position);
+        Hold(24, TextPart1.AnimTime);
+        Hold(25, TextPart1.timePerText);
+        Hold(26, GridController1.AnimationTime);
+        Hold(27, GridController1.RingOffsetter);
+        Hold(28, GridController1.Speed);
+        Hold(29, GridController1.Offset);
+        Hold(30, GridController1.OffsetOffsetter);
+        Hold(31, GridController_Copy.AnimationTime);
+        Hold(32, GridController_Copy.Speed);
+        Hold(33, GridController_Copy.Offset);
+        Hold(34, CubeSpline1.animationtime);
+        Hold(35, 0); // Postproc.Index, write-only, 0 until set
+        Hold(36, Postproc.Alpha);
+        Hold(37, Postproc.AnimTime);
+        Hold(38, Postproc.OverlayColor);
+        Hold(41, Postproc.OverlayAlpha);
+        Hold(42, Postproc.SnowAlpha);
+        Hold(43, Postproc.OverlayOverlayAlpha);
+        Hold(44, Postproc.OverlayOverlayColor);
+        Hold(47, Postproc.OverlayCutoff);
+        Hold(50, Postproc.RadialBlur);
+        Hold(51, Postproc.Center.X);
+        Hold(52, Postproc.Center.Y);
+        Hold(53, Postproc.Zoom);
+        Hold(54, Postproc.Blend);
+        Hold(55, Postproc.Resolution);
+        Hold(56, Postproc.Brightness);
+        Hold(57, Postproc.Inverted);
+        Hold(58, TerrainPart1.OffsetGroundColor);
+        Hold(61, TerrainPart1.DarkestColor);
+        Hold(62, TerrainPart1.VikingskipetColor);
+        Hold(65, Transform2.RotationDegrees);
+        Hold(68, Transform2.Position);
+        Hold(71, Transform4.Position);
+        Hold(74, Transform4.RotationDegrees);
+        Hold(77, Transform180.Position);
+        Hold(80, Transform180.RotationDegrees);
+        Hold(83, Transform19.Position);
+        Hold(86, Transform19.Scaling);
+        Hold(89, Transform19.RotationDegrees);
+        Hold(92, DefaultMaterial3.DiffuseColor);
+        Hold(95, Transform41.Position);
+        Hold(98, FloatNode1.Input);
+        Hold(99, FlickerNode1.Flicker);
+        Hold(100, FlickerNode1.Intensity);
+        Hold(101, FlickerNode1.Color);
+        Hold(104, FlickerNode1.Opacity);
+        Hold(105, NewNodeSwitcher1.CurrentNodeIndex);
+        // The trees' settings are write-only; these are their defaults: trunk length 50, branch
+        // angle 20, branch distance 10, depth 9.
+        Hold(106, 50);
+        Hold(107, 20);
+        Hold(108, 10);
+        Hold(109, Transform37.Position);
+        Hold(112, Transform37.RotationDegrees);
+        Hold(115, 50);
+        Hold(116, 20);
+        Hold(117, 10);
+        Hold(118, Transform372.Position);
+        Hold(121, 50);
+        Hold(122, 20);
+        Hold(123, 10);
+        Hold(124, Transform3722.Position);
+        Hold(127, 50);
+        Hold(128, 20);
+        Hold(129, Transform37222.Position);
+        Hold(132, 50);
+        Hold(133, 9);
+        Hold(134, 20);
+        Hold(135, VikingskipetGlass.DiffuseColor);
+
+        Animation.Updated += Update_Animation;
+    }
+
+    static Entity CubeEntity()
+    {
+        var cube = new Entity();
+        cube.Components.Add(new Transform());
+        cube.Components.Add(new MeshRenderer { Mesh = new Mesh(Uno.Content.Models.MeshGenerator.CreateCube(new Uno.Float3(0), 1)), Material = new DefaultMaterial() });
+        return cube;
+    }
+
+    static Entity LeafEntity()
+    {
+        var leaf = new Entity();
+        leaf.Components.Add(new Transform());
+        leaf.Components.Add(new CubeTree.Particle());
+        return leaf;
+    }
+
+    static CubeTree.Tree NewTree()
+    {
+        return new CubeTree.Tree { TCube = CubeEntity(), LLeafp = LeafEntity() };
+    }
+
+    static Entity TransformEntity(Transform transform)
+    {
+        var entity = new Entity();
+        entity.Components.Add(transform);
+        return entity;
+    }
+
+    /// <summary>Gives curve one key at time 0 that holds value.</summary>
+    void Hold(int curve, float value)
+    {
+        var fields = new[] { "time", "left", "right", "easing", "leftTangents", "rightTangents" };
+        var values = new object[] { new double[] { 0 }, new[] { value }, new[] { value }, new int[] { 0 }, new float[] { 0 }, new float[] { 0 } };
+        for (int i = 0; i < fields.Length; i++)
+            GetType().GetField("Animation_anim_" + curve + "_" + fields[i], System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(this, values[i]);
+    }
+
+    /// <summary>Curves curve, curve + 1 and curve + 2 hold X, Y and Z.</summary>
+    void Hold(int curve, Uno.Float3 value)
+    {
+        Hold(curve, value.X);
+        Hold(curve + 1, value.Y);
+        Hold(curve + 2, value.Z);
+    }
 }

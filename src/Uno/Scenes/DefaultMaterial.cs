@@ -57,12 +57,13 @@ namespace Uno.Scenes
 					skin[i] = Matrix.Mul(bones[i], world);
 			}
 			var model = skin == null ? world : Float4x4.Identity;
+			var view = frustum.View;
 			var m = new Matrices
 			{
 				World = world,
-				ModelViewProjection = Matrix.Mul(model, frustum.ViewProjection),
-				ModelView = Matrix.Mul(model, frustum.View),
-				View = frustum.View,
+				ModelViewProjection = Matrix.Mul(model, Matrix.Mul(view, frustum.Projection)),
+				ModelView = Matrix.Mul(model, view),
+				View = view,
 				Skin = skin,
 				ZNear = frustum.ZNear,
 				DepthRange = frustum.ZFar - frustum.ZNear,
