@@ -26,6 +26,8 @@ namespace Uno
 		public static int Min(int a, int b) { return a < b ? a : b; }
 		public static float Max(float a, float b) { return a > b ? a : b; }
 		public static int Max(int a, int b) { return a > b ? a : b; }
+		public static Float2 Min(Float2 a, Float2 b) { return new Float2(Min(a.X, b.X), Min(a.Y, b.Y)); }
+		public static Float2 Max(Float2 a, Float2 b) { return new Float2(Max(a.X, b.X), Max(a.Y, b.Y)); }
 		public static float Clamp(float v, float min, float max) { return Min(Max(v, min), max); }
 		public static int Clamp(int v, int min, int max) { return Min(Max(v, min), max); }
 		public static float Saturate(float v) { return Clamp(v, 0f, 1f); }

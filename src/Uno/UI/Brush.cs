@@ -2,7 +2,6 @@ using global::Uno;
 using global::Uno.Content.Fonts;
 using global::Uno.Graphics;
 using global::Uno.Scenes;
-using global::Uno.Text;
 using global::Uno.Designer;
 using global::Uno.Runtime.Implementation;
 using global::Uno.Runtime.Implementation.Internal;

@@ -3,7 +3,6 @@ using global::Uno.Content.Fonts;
 using global::Uno.Drawing;
 using global::Uno.Graphics;
 using global::Uno.Scenes;
-using global::Uno.Text;
 using global::Uno.UI;
 using global::Uno.UI.Primitives;
 using global::Uno.Drawing;
@@ -218,7 +217,7 @@ namespace Uno.UI
             return base.ArrangeOverride(size);
         }
 
-        protected override void OnUpdate()
+        protected internal override void OnUpdate()
         {
             global::Uno.UI.ContentControl self = this;
             if (self.Content == null)
@@ -226,7 +225,7 @@ namespace Uno.UI
             self.Content.OnUpdate();
         }
 
-        protected override void OnFixedUpdate()
+        protected internal override void OnFixedUpdate()
         {
             global::Uno.UI.ContentControl self = this;
             if (self.Content == null)
@@ -254,6 +253,11 @@ namespace Uno.UI
             if (self.Content == null)
                 return;
             self.Content.Draw(origin);
+        }
+
+        static ContentControl()
+        {
+            _TypeInit();
         }
 
         static new public void _TypeInit()

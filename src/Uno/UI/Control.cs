@@ -3,7 +3,6 @@ using global::Uno.Content.Fonts;
 using global::Uno.Drawing;
 using global::Uno.Graphics;
 using global::Uno.Scenes;
-using global::Uno.Text;
 using global::Uno.Designer;
 using global::Uno.Runtime.Implementation;
 using global::Uno.Runtime.Implementation.Internal;
@@ -56,7 +55,7 @@ namespace Uno.UI
                 return self.GetValue<global::Uno.UI.Control, global::Uno.UI.Element>(AppearanceProperty);
             }
         }
-        protected override void OnUpdate()
+        protected internal override void OnUpdate()
         {
             global::Uno.UI.Control self = this;
             if (self.AttachedAppearance == null)
@@ -64,7 +63,7 @@ namespace Uno.UI
             self.AttachedAppearance.OnUpdate();
         }
 
-        protected override void OnFixedUpdate()
+        protected internal override void OnFixedUpdate()
         {
             global::Uno.UI.Control self = this;
             if (self.AttachedAppearance == null)
@@ -152,6 +151,11 @@ namespace Uno.UI
             // both its layout and its visuals are invalidated.
             self.AttachedAppearance.InvalidateLayout();
             self.AttachedAppearance.InvalidateVisual();
+        }
+
+        static Control()
+        {
+            _TypeInit();
         }
 
         static new public void _TypeInit()

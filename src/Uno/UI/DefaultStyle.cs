@@ -151,6 +151,11 @@ namespace Uno.UI
             return global::Uno.Styling.Style.NoValue;
         }
 
+        static DefaultStyle()
+        {
+            _TypeInit();
+        }
+
         static new public void _TypeInit()
         {
             // Fonts are taken from the bundle registry by index and cast, which fails if the

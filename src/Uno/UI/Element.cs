@@ -2,14 +2,12 @@ using System;
 using Uno;
 using Uno.Scenes;
 using Uno.Drawing;
-using Uno.Reflection;
 using Uno.Graphics;
 using Uno.Content.Fonts;
 using Uno.Styling;
 using Uno.Collections;
 
 using Uno.Designer;
-using Uno.Reflection;
 
 /*
     The element class is the base class for all UI components.
@@ -89,7 +87,7 @@ namespace Uno.UI
    OnUpdate();
   }
 
-  protected virtual void OnUpdate()
+  protected internal virtual void OnUpdate()
   {
 
   }
@@ -103,7 +101,7 @@ namespace Uno.UI
    OnFixedUpdate();
   }
 
-  protected virtual void OnFixedUpdate()
+  protected internal virtual void OnFixedUpdate()
   {
 
   }
@@ -117,7 +115,7 @@ namespace Uno.UI
    base.OnStylePropertyChanged(property);
   }
 
-  protected virtual void OnAdded(INode parent)
+  protected internal virtual void OnAdded(INode parent)
   {
    _parent = parent;
 
@@ -126,7 +124,7 @@ namespace Uno.UI
    InvalidateStyle();
   }
 
-  protected virtual void OnRemoved(INode parent)
+  protected internal virtual void OnRemoved(INode parent)
   {
    // Only clears the parent when it is the one being removed; a stale removal from another node
    // leaves the link intact.
@@ -254,7 +252,7 @@ namespace Uno.UI
 
   [Hide] public Float2 DesiredSize { get { return _DesiredSize; } private set { _DesiredSize = value; } }
 
-  [Hide] protected Float2 DesiredSizeWithMargin
+  [Hide] protected internal Float2 DesiredSizeWithMargin
   {
    get
    {

@@ -149,6 +149,11 @@ namespace Uno.UI
             return bitmapFont;
         }
 
+        static FontManager()
+        {
+            _TypeInit();
+        }
+
         public static void _TypeInit()
         {
             // This count must equal the capacity passed to the first renderer.

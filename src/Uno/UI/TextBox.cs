@@ -3,7 +3,6 @@ using global::Uno.Content.Fonts;
 using global::Uno.Drawing;
 using global::Uno.Graphics;
 using global::Uno.Scenes;
-using global::Uno.Text;
 using global::Uno.UI;
 using global::Uno.UI.Primitives;
 using global::Uno.Drawing;

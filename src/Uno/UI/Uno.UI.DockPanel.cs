@@ -1,7 +1,6 @@
 #region Imports
 using System;
 using Uno.Graphics;
-using Uno.IO;
 #endregion
 
 namespace Uno.UI
@@ -147,6 +146,11 @@ namespace Uno.UI
                 }
             }
             return DesiredSize;
+        }
+
+        static DockPanel()
+        {
+            _TypeInit();
         }
 
         public static void _TypeInit()

@@ -1,10 +1,8 @@
 #region Imports
 using Uno.Drawing;
 using Uno.Graphics;
-using Uno.IO;
 using Uno.Scenes;
 using Uno.Styling;
-using Uno.Widgets;
 #endregion
 
 namespace Uno.UI
@@ -81,6 +79,11 @@ namespace Uno.UI
             {
                 throw new System.Exception("Unknown stretch mode");
             }
+        }
+
+        static Image()
+        {
+            _TypeInit();
         }
 
         public static void _TypeInit()

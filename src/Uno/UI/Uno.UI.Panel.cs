@@ -1,9 +1,6 @@
 #region Imports
 using Uno.Graphics;
-using Uno.Input;
-using Uno.IO;
 using Uno.Scenes;
-using Uno.Widgets;
 
 using Styles = Uno.Styling.Style;
 #endregion
@@ -152,7 +149,7 @@ namespace Uno.UI
         /// <summary>
         /// Forwards the per-frame update to every child.
         /// </summary>
-        protected override void OnUpdate()
+        protected internal override void OnUpdate()
         {
             for (int i = 0; i < Children.Count; i++)
                 Children[i].OnUpdate();
@@ -161,7 +158,7 @@ namespace Uno.UI
         /// <summary>
         /// Forwards the fixed-step update to every child.
         /// </summary>
-        protected override void OnFixedUpdate()
+        protected internal override void OnFixedUpdate()
         {
             for (int i = 0; i < Children.Count; i++)
                 Children[i].OnFixedUpdate();

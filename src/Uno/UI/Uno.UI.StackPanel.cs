@@ -1,5 +1,4 @@
 #region Imports
-using Uno.IO;
 using Uno.Scenes;
 using Uno.Styling;
 #endregion
@@ -102,6 +101,11 @@ namespace Uno.UI
                 }
             }
             return DesiredSize;
+        }
+
+        static StackPanel()
+        {
+            _TypeInit();
         }
 
         public static void _TypeInit()

@@ -4,10 +4,8 @@ using Uno.Collections;
 using Uno.Content.Fonts;
 using Uno.Drawing;
 using Uno.Graphics;
-using Uno.IO;
 using Uno.Scenes;
 using Uno.Styling;
-using Uno.Widgets;
 #endregion
 
 namespace Uno.UI
@@ -229,6 +227,11 @@ namespace Uno.UI
             lineHeight = Font.GetLineHeight(clampedFontSize);
             lineOffsetY = lineHeight - Font.GetDescender(clampedFontSize);
             FontManager.Renderer.End();
+        }
+
+        static TextBlock()
+        {
+            _TypeInit();
         }
 
         public static void _TypeInit()

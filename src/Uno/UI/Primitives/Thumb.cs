@@ -1,8 +1,5 @@
 using Uno;
 using Uno.Scenes;
-using Uno.Input;
-using Uno.Reflection;
-using Uno.Properties;
 using Uno.Drawing;
 
 namespace Uno.UI.Primitives
