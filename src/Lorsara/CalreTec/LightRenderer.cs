@@ -69,6 +69,28 @@ namespace Lorsara.CalreTec
 			draw.Use();
 		}
 
+		/// <summary>Binds what the light programs share at indexes 4 to 8: colour, intensity, the
+		/// G-buffer's frustum corners and the specular colour.</summary>
+		public static void BindLight(GLDrawCall draw, GBuffer gBuffer, Light light)
+		{
+			draw.Uniform(4, light.Color);
+			draw.Uniform(5, light.Multiplier);
+			draw.Uniform(6, gBuffer.NormalDepth.Near);
+			draw.Uniform(7, gBuffer.NormalDepth.Far);
+			draw.Uniform(8, light.Color);
+		}
+
+		/// <summary>Binds a spot light's volume at indexes 0 to 3: the clip-space cube, taken
+		/// through the light's inverse projection and its world matrix into the camera's
+		/// view-projection.</summary>
+		public static void BindSpotVolume(GLDrawCall draw, Entity lightCamera)
+		{
+			draw.Attrib(0, VertexAttributeType.Float3, Cube.Positions.VertexBuffer, 12, 0);
+			draw.Uniform(1, lightCamera.Frustum.InverseProjection);
+			draw.Uniform(2, lightCamera.Transform.Absolute);
+			draw.Uniform(3, Context.Camera.Frustum.ViewProjection);
+		}
+
 		public static void DrawVolume(GLDrawCall draw, Batch volume)
 		{
 			draw.Draw(volume.VertexCount, volume.Indices.DataType, volume.Indices.IndexBuffer);
@@ -106,11 +128,7 @@ namespace Lorsara.CalreTec
 			draw.Uniform(1, light.Range);
 			draw.Uniform(2, LightVolumes.Translation(light.Transform.AbsolutePosition));
 			draw.Uniform(3, Context.Camera.Frustum.ViewProjection);
-			draw.Uniform(4, light.Color);
-			draw.Uniform(5, light.Multiplier);
-			draw.Uniform(6, _gBuffer.NormalDepth.Near);
-			draw.Uniform(7, _gBuffer.NormalDepth.Far);
-			draw.Uniform(8, light.Color);
+			LightVolumes.BindLight(draw, _gBuffer, light);
 			draw.Uniform(9, LightVolumes.ToView(light.Transform.AbsolutePosition));
 			draw.Sampler(10, _gBuffer.DiffuseShininess.Texture);
 			draw.Sampler(11, _gBuffer.NormalDepth.Texture);
@@ -125,15 +143,8 @@ namespace Lorsara.CalreTec
 			var lightFrustum = _spotCamera.Frustum;
 			var draw = _spotDraw;
 			LightVolumes.Begin(draw);
-			draw.Attrib(0, VertexAttributeType.Float3, LightVolumes.Cube.Positions.VertexBuffer, 12, 0);
-			draw.Uniform(1, lightFrustum.InverseProjection);
-			draw.Uniform(2, _spotCamera.Transform.Absolute);
-			draw.Uniform(3, Context.Camera.Frustum.ViewProjection);
-			draw.Uniform(4, light.Color);
-			draw.Uniform(5, light.Multiplier);
-			draw.Uniform(6, _gBuffer.NormalDepth.Near);
-			draw.Uniform(7, _gBuffer.NormalDepth.Far);
-			draw.Uniform(8, light.Color);
+			LightVolumes.BindSpotVolume(draw, _spotCamera);
+			LightVolumes.BindLight(draw, _gBuffer, light);
 			draw.Uniform(9, light.Range);
 			draw.Uniform(10, Matrix.Invert(Context.Camera.Frustum.View));
 			draw.Uniform(11, lightFrustum.ViewProjection);
@@ -189,15 +200,8 @@ namespace Lorsara.CalreTec
 			var shadowCorners = new FrustumCorners(lightFrustum.InverseProjection);
 			var draw = _draw;
 			LightVolumes.Begin(draw);
-			draw.Attrib(0, VertexAttributeType.Float3, LightVolumes.Cube.Positions.VertexBuffer, 12, 0);
-			draw.Uniform(1, lightFrustum.InverseProjection);
-			draw.Uniform(2, _lightCamera.Transform.Absolute);
-			draw.Uniform(3, Context.Camera.Frustum.ViewProjection);
-			draw.Uniform(4, light.Color);
-			draw.Uniform(5, light.Multiplier);
-			draw.Uniform(6, _gBuffer.NormalDepth.Near);
-			draw.Uniform(7, _gBuffer.NormalDepth.Far);
-			draw.Uniform(8, light.Color);
+			LightVolumes.BindSpotVolume(draw, _lightCamera);
+			LightVolumes.BindLight(draw, _gBuffer, light);
 			draw.Uniform(9, Matrix.Invert(Context.Camera.Frustum.View));
 			draw.Uniform(10, lightFrustum.ViewProjection);
 			draw.Uniform(11, shadowCorners.NearCorners);
