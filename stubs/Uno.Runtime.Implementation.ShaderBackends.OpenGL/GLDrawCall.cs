@@ -1,6 +1,6 @@
 // Stand-in for a GL draw call (Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall). No GPU:
-// each input is checked against the program's name list (index in range and of the right kind)
-// and the value is kept; Draw records the program in the frame's draw list.
+// each input is checked against the program's name list (index in range and of the right kind);
+// Draw records the program in the frame's draw list.
 namespace Uno.Runtime.Implementation.ShaderBackends.OpenGL
 {
 	using Uno.Graphics;
@@ -12,7 +12,6 @@ namespace Uno.Runtime.Implementation.ShaderBackends.OpenGL
 		public static readonly System.Collections.Generic.List<GLProgram> DrawnThisFrame = new System.Collections.Generic.List<GLProgram>();
 
 		public GLProgram Program { get; private set; }
-		readonly object[] _values;
 
 		public bool BlendEnabled { get; set; }
 		public BlendOperand BlendSrcRgb { get; set; }
@@ -29,43 +28,33 @@ namespace Uno.Runtime.Implementation.ShaderBackends.OpenGL
 		public GLDrawCall(GLProgram program)
 		{
 			Program = program;
-			_values = new object[program.Names.Length];
 			BlendSrcRgb = BlendSrcAlpha = BlendOperand.One;
 			BlendDstRgb = BlendDstAlpha = BlendOperand.Zero;
 			DepthTestEnabled = WriteDepth = WriteRed = WriteGreen = WriteBlue = WriteAlpha = true;
 		}
 
-		void Set(int index, GLProgramInput kind, object value)
-		{
-			Program.Check(index, kind);
-			_values[index] = value;
-		}
-
-		/// <summary>The value last given for an input.</summary>
-		public object ValueOf(int index) { return _values[index]; }
-
 		public void Use() { }
 
-		public void Const(int index, bool value) { Set(index, GLProgramInput.Const, value); }
-		public void Const(int index, int value) { Set(index, GLProgramInput.Const, value); }
+		public void Const(int index, bool value) { Program.Check(index, GLProgramInput.Const); }
+		public void Const(int index, int value) { Program.Check(index, GLProgramInput.Const); }
 
 		public void Attrib(int index, VertexAttributeType type, VertexBuffer buffer, int stride, int offset)
 		{
-			Set(index, GLProgramInput.Attrib, buffer);
+			Program.Check(index, GLProgramInput.Attrib);
 		}
 
-		public void Uniform(int index, float value) { Set(index, GLProgramInput.Uniform, value); }
-		public void Uniform(int index, Float2 value) { Set(index, GLProgramInput.Uniform, value); }
-		public void Uniform(int index, Float3 value) { Set(index, GLProgramInput.Uniform, value); }
-		public void Uniform(int index, Float4 value) { Set(index, GLProgramInput.Uniform, value); }
-		public void Uniform(int index, Float3x3 value) { Set(index, GLProgramInput.Uniform, value); }
-		public void Uniform(int index, Float4x4 value) { Set(index, GLProgramInput.Uniform, value); }
-		public void Uniform(int index, Float3[] value) { Set(index, GLProgramInput.Uniform, value); }
-		public void Uniform(int index, Float4x4[] value) { Set(index, GLProgramInput.Uniform, value); }
+		public void Uniform(int index, float value) { Program.Check(index, GLProgramInput.Uniform); }
+		public void Uniform(int index, Float2 value) { Program.Check(index, GLProgramInput.Uniform); }
+		public void Uniform(int index, Float3 value) { Program.Check(index, GLProgramInput.Uniform); }
+		public void Uniform(int index, Float4 value) { Program.Check(index, GLProgramInput.Uniform); }
+		public void Uniform(int index, Float3x3 value) { Program.Check(index, GLProgramInput.Uniform); }
+		public void Uniform(int index, Float4x4 value) { Program.Check(index, GLProgramInput.Uniform); }
+		public void Uniform(int index, Float3[] value) { Program.Check(index, GLProgramInput.Uniform); }
+		public void Uniform(int index, Float4x4[] value) { Program.Check(index, GLProgramInput.Uniform); }
 
-		public void Sampler(int index, Texture2D texture) { Set(index, GLProgramInput.Sampler, texture); }
-		public void Sampler(int index, Texture2D texture, SamplerState state) { Set(index, GLProgramInput.Sampler, texture); }
-		public void Sampler(int index, TextureCube texture) { Set(index, GLProgramInput.Sampler, texture); }
+		public void Sampler(int index, Texture2D texture) { Program.Check(index, GLProgramInput.Sampler); }
+		public void Sampler(int index, Texture2D texture, SamplerState state) { Program.Check(index, GLProgramInput.Sampler); }
+		public void Sampler(int index, TextureCube texture) { Program.Check(index, GLProgramInput.Sampler); }
 
 		public void Draw(int count, IndexType indexType, IndexBuffer indexBuffer)
 		{
