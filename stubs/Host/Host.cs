@@ -28,7 +28,7 @@ namespace Host
 				Uno.Platform.Key key;
 				if (System.Enum.TryParse(line.Trim(), true, out key))
 					_keys.Enqueue(key);
-				else
+				else if (line.Trim().Length > 0)
 					System.Console.Error.WriteLine("unknown key: " + line.Trim());
 			}
 		}
