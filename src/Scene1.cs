@@ -1135,19 +1135,42 @@ public partial class Scene1: Scene
         Treescene.Children.Add(Tree_Copy_2);
         Treescene.Children.Add(Tree_Copy_3);
         Treescene.Children.Add(Tree_Copy_4);
-        // A transform whose entity already has one stands on an entity of its own, next to it.
-        Treescene.Children.Add(TransformEntity(Transform11));
+        Treescene.Components.Add(Transform11);
         CalreTec_Copy.Children.Add(Robot);
         Robot.Children.Add(Headcontroller);
         Robot.Children.Add(ArmController);
-        Robot.Children.Add(TransformEntity(Transform180));
+        Robot.Components.Add(Transform180);
         CalreTec_Copy.Children.Add(Vikingskipet);
+        // A transform whose entity already has one stands on an entity of its own, next to it.
         CalreTec_Copy.Children.Add(TransformEntity(Transform5));
         CalreTec_Copy.Children.Add(ParticleEngine2k1);
         CalreTec_Copy.Children.Add(CubeSpline1);
         CalreTec_Copy.Children.Add(TerrainPart1);
         CalreTec_Copy.Children.Add(TransformEntity(Transform52));
         CalreTec_Copy.Children.Add(PointLight3);
+
+        // The markup's settings are missing data too: placeholders inside each property's Range,
+        // under which each node draws, with the stages and layers that the scene animates on.
+        GridController1.OffsetOffsetter = 1;
+        GridController_Copy.OffsetOffsetter = 1;
+        CubeSpline1.stepSize = 1;
+        CubeSpline1.CubeSize = 0.5f;
+        CubeSpline1.animationtime = 1;
+        Scenographyparticles1.Width = 10;
+        Scenographyparticles1.Length = 10;
+        Scenographyparticles1.Spacing = 10;
+        Scenographyparticles1.zOffset = 10;
+        Scenographyparticles1.AnimSpeed = 1;
+        ParticleEngine2k1.amp = 1;
+        Postproc.Debugging = false;
+        Postproc.RadialBlur = 1;
+        Postproc.OverlayAlpha = 0.5f;
+        Postproc.NoiseAlpha = 0.5f;
+        Postproc.SnowAlpha = 0.05f;
+        Postproc.OverlayOverlayAlpha = 0.5f;
+        Postproc.Vignette = true;
+        CalreTec_Copy.DOFEnabled = true;
+        CalreTec_Copy.GEnabled = true;
 
         Hold(0, Camera1Transform.Position);
         Hold(3, Camera1Transform.RotationDegrees);

@@ -8,11 +8,13 @@ namespace Demo.Tests
 	{
 		public readonly System.Collections.Generic.List<Float3> Positions = new System.Collections.Generic.List<Float3>();
 		public readonly System.Collections.Generic.List<Float3> Scalings = new System.Collections.Generic.List<Float3>();
+		public readonly System.Collections.Generic.List<Float3> Rotations = new System.Collections.Generic.List<Float3>();
 
 		protected override void OnDraw()
 		{
 			Positions.Add(base.Entity.Transform.Position);
 			Scalings.Add(base.Entity.Transform.Scaling);
+			Rotations.Add(base.Entity.Transform.RotationDegrees);
 		}
 
 		/// <summary>An entity with a transform and a DrawLog.</summary>

@@ -73,6 +73,11 @@ namespace Demo.Tests
 			expected.Add(67);
 			Assert.Equal(expected, Frame(w.Scene));
 			Assert.Equal(locked, FramebufferPool.LockedCount);
+			// The glow levels are added to the lit picture, weighted by mul, which program 66 puts
+			// in alpha.
+			var blend = Private.Get<GLDrawCall>(w.Renderer, "_draw_bbd1d40e");
+			Assert.Equal(Uno.Graphics.BlendOperand.SrcAlpha, blend.BlendSrcRgb);
+			Assert.Equal(Uno.Graphics.BlendOperand.One, blend.BlendDstRgb);
 		}
 
 		[Fact]

@@ -27,17 +27,25 @@ namespace Demo.Tests
 			// The camera's field of view follows its curve.
 			Private.Get<float[]>(scene, "Animation_anim_6_left")[0] = 45;
 			Private.Get<float[]>(scene, "Animation_anim_6_right")[0] = 45;
+			// Both particle nodes and the grid draw their child once per particle or tile.
+			var logs = new DrawLog[3];
+			var owners = new[] { "Scenographyparticles1", "ParticleEngine2k1", "GridController1" };
+			for (int i = 0; i < owners.Length; i++)
+				((Entity)Private.Get<Entity>(scene, owners[i]).Children[0]).Components.Add(logs[i] = new DrawLog());
 			int locked = FramebufferPool.LockedCount;
 			Assert.True(Host.Host.Frame(app, 0) > 0);
 			Assert.Equal(45f, Private.Get<Frustum>(scene, "Camera1Camera").FovDegrees);
 			Assert.True(channel.IsPlaying);
 			Assert.Equal(locked, FramebufferPool.LockedCount);
+			Assert.All(logs, log => Assert.NotEmpty(log.Positions));
+			Assert.All(logs[2].Rotations, rotation => Assert.True(float.IsFinite(rotation.X)));
 
 			var drawn = Registry.Drawn();
-			Assert.Contains(32, drawn); // the renderer's G-buffer
-			Assert.Contains(58, drawn); // its result
-			Assert.Contains(93, drawn); // the overlay's picture
-			Assert.Equal(93, drawn[drawn.Count - 1]);
+			// The G-buffer and emissive passes, depth of field, glow, the cube spline, the radial
+			// blur and every overlay layer, the vignette last.
+			foreach (var program in new[] { 32, 35, 57, 67, 68, 63, 65, 66, 70, 71, 90, 91, 92, 93, 94, 95, 96 })
+				Assert.Contains(program, drawn);
+			Assert.Equal(96, drawn[drawn.Count - 1]);
 
 			// At the animation's end the window closes and the loop stops.
 			Private.Get<Animation>(scene, "Animation").Length = 0.1;

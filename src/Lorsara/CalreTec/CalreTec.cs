@@ -567,10 +567,11 @@ namespace Lorsara.CalreTec
         Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall _draw_bbd1d40e;
         void BlitBlend(Texture2D texture, float mul)
         {
-            // With the source factor One, the texture scaled by mul is added to the current
-            // target. Alpha is not written.
+            // The shader puts mul in alpha: with the factors SrcAlpha and One, the texture scaled
+            // by mul is added to the current target. Alpha is not written.
             _draw_bbd1d40e.BlendEnabled = true;
-            _draw_bbd1d40e.BlendSrcRgb = BlendOperand.One;
+            _draw_bbd1d40e.BlendSrcRgb = BlendOperand.SrcAlpha;
+            _draw_bbd1d40e.BlendDstRgb = BlendOperand.One;
             _draw_bbd1d40e.BlendSrcAlpha = BlendOperand.One;
             _draw_bbd1d40e.WriteAlpha = false;
             _draw_bbd1d40e.Use();
