@@ -33,17 +33,6 @@ namespace Uno
 				}
 				throw new System.IndexOutOfRangeException("Float4x4 row " + row);
 			}
-			set
-			{
-				switch (row)
-				{
-					case 0: M11 = value.X; M12 = value.Y; M13 = value.Z; M14 = value.W; return;
-					case 1: M21 = value.X; M22 = value.Y; M23 = value.Z; M24 = value.W; return;
-					case 2: M31 = value.X; M32 = value.Y; M33 = value.Z; M34 = value.W; return;
-					case 3: M41 = value.X; M42 = value.Y; M43 = value.Z; M44 = value.W; return;
-				}
-				throw new System.IndexOutOfRangeException("Float4x4 row " + row);
-			}
 		}
 	}
 }

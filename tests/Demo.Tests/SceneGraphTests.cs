@@ -44,6 +44,11 @@ namespace Demo.Tests
 			var bare = new Entity();
 			child.Children.Add(bare);
 			Assert.Same(childTransform, bare.FindTransform());
+
+			// Taken out of its parent, the child stands on its own.
+			parent.Children.Clear();
+			Assert.Null(child.Parent);
+			Near(childTransform.Position, childTransform.AbsolutePosition);
 		}
 
 		[Fact]
@@ -149,8 +154,9 @@ namespace Demo.Tests
 
 			Assert.Equal(0f, AnimationHelpers.Sample(time, left, right, easing, leftTangents, rightTangents, 0));
 			Assert.Equal(42f, AnimationHelpers.Sample(time, left, right, easing, leftTangents, rightTangents, 10));
-			// At a key: its left value when coming into it.
+			// At a key: its left value when coming into it, constant easing too.
 			Assert.Equal(10f, AnimationHelpers.Sample(time, left, right, easing, leftTangents, rightTangents, 3));
+			Assert.Equal(20f, AnimationHelpers.Sample(time, left, right, easing, leftTangents, rightTangents, 5));
 			// Linear: from right 2 to left 10.
 			Assert.Equal(6f, AnimationHelpers.Sample(time, left, right, easing, leftTangents, rightTangents, 2), 4);
 			// Constant holds the earlier key's right value.
@@ -186,24 +192,33 @@ namespace Demo.Tests
 			Assert.False(killed.HasObject);
 		}
 
+		class PressLog : Component
+		{
+			public int Presses;
+			protected override void OnPointerDown(PointerDownArgs args) { Presses++; }
+		}
+
 		[Fact]
-		public void RayThroughScreenPointHitsCubeAtItsDistance()
+		public void PointerPressPicksThePickableCubeInFrontOfTheCameraAtItsDistance()
 		{
 			new Application();
 			var camera = EntityWith(new Transform { Position = new Float3(0, 0, 10) });
 			camera.Components.Add(new Frustum(60, 1, 1, 100));
-			var cubeTransform = new Transform { Position = new Float3(0, 0, -2), Scaling = new Float3(2) };
-			var renderer = new MeshRenderer { Mesh = new Mesh(Uno.Content.Models.MeshGenerator.CreateCube(new Float3(0), 1)) };
-			var cube = EntityWith(cubeTransform);
-			cube.Components.Add(renderer);
+			var scene = new Scene { Camera = camera };
+			var cube = EntityWith(new Transform { Position = new Float3(0, 0, -2), Scaling = new Float3(2) });
+			cube.Components.Add(new MeshRenderer { Mesh = new Mesh(Uno.Content.Models.MeshGenerator.CreateCube(new Float3(0), 1)), Pickable = true });
+			var log = new PressLog();
+			cube.Components.Add(log);
+			scene.Children.Add(cube);
 
-			// The window's centre looks straight down -Z; the cube's front face is at z = 0 in
-			// world space, 0.5 from its centre in object space along a ray of unit length.
-			float distance;
-			var ray = Picking.GetObjectRay(camera, new Float2(640, 360), cubeTransform);
-			Assert.True(renderer.RayIntersectObjectSpace(ray, out distance));
-			Near(ray.Position + ray.Direction * distance, new Float3(0, 0, 1));
-			Assert.False(renderer.RayIntersectObjectSpace(Picking.GetObjectRay(camera, new Float2(5, 5), cubeTransform), out distance));
+			// The window's centre looks straight down -Z onto the cube's front face at z = 0.
+			var args = new HitTestArgs(new Float2(640, 360));
+			scene.HitTest(args);
+			Assert.Same(cube, args.Result.Node);
+			Assert.Equal(10f, args.Result.HitDistance, 3);
+			Input.RaisePointerDown(scene, 0, new Float2(640, 360));
+			Input.RaisePointerDown(scene, 0, new Float2(5, 5));
+			Assert.Equal(1, log.Presses);
 		}
 	}
 }

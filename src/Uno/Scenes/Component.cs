@@ -45,13 +45,13 @@ namespace Uno.Scenes
 	}
 
 	/// <summary>
-	/// The components of one entity, in the order they were added. Adding or removing one attaches
-	/// it to or detaches it from the entity.
+	/// The components of one entity, in the order they were added. Adding one attaches it to the
+	/// entity.
 	/// </summary>
 	public class ComponentCollection
 	{
 		readonly Entity _owner;
-		readonly System.Collections.Generic.List<Component> _items = new System.Collections.Generic.List<Component>();
+		readonly Uno.Collections.List<Component> _items = new Uno.Collections.List<Component>();
 
 		public ComponentCollection(Entity owner)
 		{
@@ -67,14 +67,6 @@ namespace Uno.Scenes
 			_items.Add(component);
 			component.Entity = _owner;
 			_owner.Attach(component);
-		}
-
-		public void Remove(Component component)
-		{
-			if (!_items.Remove(component))
-				return;
-			component.Entity = null;
-			_owner.Detach(component);
 		}
 
 		/// <summary>

@@ -1,4 +1,3 @@
-using Uno.Graphics;
 using Uno.Scenes.Batching;
 using Uno.Runtime.Implementation.Internal;
 using Uno.Runtime.Implementation.ShaderBackends.OpenGL;
@@ -6,33 +5,26 @@ using Uno.Runtime.Implementation.ShaderBackends.OpenGL;
 namespace Uno.Scenes
 {
 	/// <summary>
-	/// Colours and optional textures, drawn by the program for the current pass: the G-buffer's
+	/// A diffuse and an emissive colour, drawn by the program for the current pass: the G-buffer's
 	/// diffuse-shininess and normal-depth passes, the packed-depth and emissive passes, and a
 	/// forward-lit pass for the default pass (colour writes off in the plain depth pass). Static
 	/// meshes use programs 32 to 36, skinned ones (a drawable with bone matrices, bone index per
-	/// vertex in the batch's Attrib0Buffer) 27 to 31.
+	/// vertex in the batch's Attrib0Buffer) 27 to 31. No texture maps are bound, and the specular
+	/// colour (0.5) and shininess (0.5, an exponent of 0.5² × 120 = 30) are fixed.
 	/// </summary>
 	public class DefaultMaterial : Material
 	{
 		readonly GLDrawCall[] _draws = new GLDrawCall[10];
 
-		public Float3 DiffuseColor { get; set; }
-		public Float3 SpecularColor { get; set; }
-		public Float3 EmissiveColor { get; set; }
-		/// <summary>0 to 1; the specular exponent is Shininess² × 120, as the light shaders
-		/// read it.</summary>
-		public float Shininess { get; set; }
+		static readonly Float3 SpecularColor = new Float3(0.5f);
+		const float Shininess = 0.5f;
 
-		public Texture2D DiffuseMap { get; set; }
-		public Texture2D NormalMap { get; set; }
-		public Texture2D SpecularMap { get; set; }
-		public Texture2D EmissiveMap { get; set; }
+		public Float3 DiffuseColor { get; set; }
+		public Float3 EmissiveColor { get; set; }
 
 		public DefaultMaterial()
 		{
 			DiffuseColor = new Float3(1);
-			SpecularColor = new Float3(0.5f);
-			Shininess = 0.5f;
 		}
 
 		GLDrawCall Program(int slot)
@@ -48,13 +40,18 @@ namespace Uno.Scenes
 			var frustum = Context.Camera.Frustum;
 			var world = mr.Transform.Absolute;
 			var bones = mr.Mesh.Drawable.BoneTransforms;
-			Float4x4[] skin = null;
+			Float4x4[] skin = null, skinInverse = null;
 			if (bones != null)
 			{
-				// Skinned vertices come out of their bone matrix in world space.
+				// Skinned vertices come out of their bone matrix in world space. The normal-bone
+				// arrays take the inverses, which the shaders transpose.
 				skin = new Float4x4[bones.Length];
+				skinInverse = new Float4x4[bones.Length];
 				for (int i = 0; i < bones.Length; i++)
+				{
 					skin[i] = Matrix.Mul(bones[i], world);
+					skinInverse[i] = Matrix.Invert(skin[i]);
+				}
 			}
 			var model = skin == null ? world : Float4x4.Identity;
 			var view = frustum.View;
@@ -65,6 +62,7 @@ namespace Uno.Scenes
 				ModelView = Matrix.Mul(model, view),
 				View = view,
 				Skin = skin,
+				SkinInverse = skinInverse,
 				ZNear = frustum.ZNear,
 				DepthRange = frustum.ZFar - frustum.ZNear,
 				CameraPosition = Context.Camera.Transform.AbsolutePosition,
@@ -86,7 +84,7 @@ namespace Uno.Scenes
 		class Matrices
 		{
 			public Float4x4 World, ModelViewProjection, ModelView, View;
-			public Float4x4[] Skin;
+			public Float4x4[] Skin, SkinInverse;
 			public float ZNear, DepthRange;
 			public Float3 CameraPosition;
 		}
@@ -114,8 +112,8 @@ namespace Uno.Scenes
 		void DrawDiffuseShininess(Batch batch, Matrices m)
 		{
 			var draw = Program(m.Skin != null ? 27 : 32);
-			draw.Const(0, DiffuseMap != null);
-			draw.Const(1, SpecularMap != null);
+			draw.Const(0, false);
+			draw.Const(1, false);
 			draw.Use();
 			int i = Positions(draw, 2, batch, m);
 			Attrib(draw, i++, batch.TexCoord0s);
@@ -128,17 +126,15 @@ namespace Uno.Scenes
 			draw.Uniform(i++, SpecularColor);
 			draw.Uniform(i++, Shininess);
 			if (m.Skin == null)
-				draw.Uniform(i++, m.ModelViewProjection);
-			draw.Sampler(i++, DiffuseMap);
-			draw.Sampler(i, SpecularMap);
+				draw.Uniform(i, m.ModelViewProjection);
 			Finish(draw, batch);
 		}
 
 		void DrawNormalDepth(Batch batch, Matrices m)
 		{
 			var draw = Program(m.Skin != null ? 28 : 33);
-			draw.Const(0, DiffuseMap != null);
-			draw.Const(1, NormalMap != null);
+			draw.Const(0, false);
+			draw.Const(1, false);
 			draw.Use();
 			int i = Positions(draw, 2, batch, m);
 			Attrib(draw, i++, batch.TexCoord0s);
@@ -150,7 +146,7 @@ namespace Uno.Scenes
 			{
 				draw.Uniform(i++, m.Skin);
 				draw.Uniform(i++, m.ModelViewProjection);
-				draw.Uniform(i++, m.Skin);
+				draw.Uniform(i++, m.SkinInverse);
 				draw.Uniform(i++, viewRotation);
 				draw.Uniform(i++, m.ModelView);
 				draw.Uniform(i++, m.ZNear);
@@ -165,15 +161,13 @@ namespace Uno.Scenes
 				draw.Uniform(i++, m.ModelView);
 				draw.Uniform(i++, m.World);
 			}
-			draw.Sampler(i++, DiffuseMap);
-			draw.Sampler(i, NormalMap);
 			Finish(draw, batch);
 		}
 
 		void DrawDepth(Batch batch, Matrices m)
 		{
 			var draw = Program(m.Skin != null ? 29 : 34);
-			draw.Const(0, DiffuseMap != null);
+			draw.Const(0, false);
 			draw.Use();
 			int i = Positions(draw, 1, batch, m);
 			Attrib(draw, i++, batch.TexCoord0s);
@@ -192,14 +186,13 @@ namespace Uno.Scenes
 				draw.Uniform(i++, m.ModelViewProjection);
 				draw.Uniform(i++, m.ModelView);
 			}
-			draw.Sampler(i, DiffuseMap);
 			Finish(draw, batch);
 		}
 
 		void DrawEmissive(Batch batch, Matrices m)
 		{
 			var draw = Program(m.Skin != null ? 30 : 35);
-			draw.Const(0, EmissiveMap != null);
+			draw.Const(0, false);
 			draw.Use();
 			int i = Positions(draw, 1, batch, m);
 			Attrib(draw, i++, batch.TexCoord0s);
@@ -214,7 +207,6 @@ namespace Uno.Scenes
 				draw.Uniform(i++, EmissiveColor);
 				draw.Uniform(i++, m.ModelViewProjection);
 			}
-			draw.Sampler(i, EmissiveMap);
 			Finish(draw, batch);
 		}
 
@@ -222,9 +214,9 @@ namespace Uno.Scenes
 		{
 			var draw = Program(m.Skin != null ? 31 : 36);
 			draw.WriteRed = draw.WriteGreen = draw.WriteBlue = draw.WriteAlpha = writeColor;
-			draw.Const(0, DiffuseMap != null);
-			draw.Const(1, NormalMap != null);
-			draw.Const(2, SpecularMap != null);
+			draw.Const(0, false);
+			draw.Const(1, false);
+			draw.Const(2, false);
 			draw.Use();
 			int i = Positions(draw, 3, batch, m);
 			Attrib(draw, i++, batch.TexCoord0s);
@@ -236,7 +228,7 @@ namespace Uno.Scenes
 				draw.Uniform(i++, m.Skin);
 				draw.Uniform(i++, m.ModelViewProjection);
 				draw.Uniform(i++, DiffuseColor);
-				draw.Uniform(i++, m.Skin);
+				draw.Uniform(i++, m.SkinInverse);
 				draw.Uniform(i++, SpecularColor);
 				draw.Uniform(i++, m.CameraPosition);
 				draw.Uniform(i++, power);
@@ -251,9 +243,6 @@ namespace Uno.Scenes
 				draw.Uniform(i++, m.ModelViewProjection);
 				draw.Uniform(i++, m.World);
 			}
-			draw.Sampler(i++, DiffuseMap);
-			draw.Sampler(i++, NormalMap);
-			draw.Sampler(i, SpecularMap);
 			Finish(draw, batch);
 		}
 	}

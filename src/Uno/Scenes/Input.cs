@@ -8,7 +8,7 @@ namespace Uno.Scenes
 	public static class Input
 	{
 		static INode _focusedObject;
-		static readonly System.Collections.Generic.Dictionary<int, INode> _captures = new System.Collections.Generic.Dictionary<int, INode>();
+		static readonly Uno.Collections.Dictionary<int, INode> _captures = new Uno.Collections.Dictionary<int, INode>();
 
 		/// <summary>Setting it sends LostFocusArgs to the old object, then GotFocusArgs to the new
 		/// one.</summary>
@@ -144,12 +144,10 @@ namespace Uno.Scenes
 
 	public class SceneEventArgs : System.EventArgs
 	{
-		public object Source { get; private set; }
 		public bool IsHandled { get; set; }
 
 		public SceneEventArgs(object source)
 		{
-			Source = source;
 		}
 	}
 

@@ -45,6 +45,7 @@ namespace Uno.Scenes
 		public bool Pickable
 		{
 			get { return pickable; }
+			set { pickable = value; }
 		}
 
 		public bool RayIntersectObjectSpace(Uno.Geometry.Ray objectSpaceRay, out float distance)

@@ -18,10 +18,10 @@ namespace Uno.Scenes
 		public NodeCollection<INode> Children { [Primary] get { return children; } }
 
 		/// <summary>
-		/// Removal also overwrites _parent with the value it is given.
+		/// Removal clears _parent.
 		/// </summary>
 		protected virtual void OnAdded(INode parent) { _parent = parent; }
-		protected virtual void OnRemoved(INode parent) { _parent = parent; }
+		protected virtual void OnRemoved(INode parent) { _parent = null; }
 		void INode.OnAdded(INode parent) { OnAdded(parent); }
 		void INode.OnRemoved(INode parent) { OnRemoved(parent); }
 

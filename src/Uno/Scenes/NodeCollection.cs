@@ -1,13 +1,13 @@
 namespace Uno.Scenes
 {
 	/// <summary>
-	/// The children of a node. Each added child is told its parent through OnAdded, each removed
-	/// one through OnRemoved with the parent it is removed from.
+	/// The children of a node. Each added child is told its parent through OnAdded; Clear tells each
+	/// one through OnRemoved the parent it is removed from.
 	/// </summary>
 	public class NodeCollection<T> where T : INode
 	{
 		readonly INode _owner;
-		readonly System.Collections.Generic.List<T> _items = new System.Collections.Generic.List<T>();
+		readonly Uno.Collections.List<T> _items = new Uno.Collections.List<T>();
 
 		public NodeCollection(INode owner)
 		{
@@ -22,14 +22,6 @@ namespace Uno.Scenes
 		{
 			_items.Add(item);
 			item.OnAdded(_owner);
-		}
-
-		public bool Remove(T item)
-		{
-			if (!_items.Remove(item))
-				return false;
-			item.OnRemoved(_owner);
-			return true;
 		}
 
 		public void Clear()

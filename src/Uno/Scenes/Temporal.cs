@@ -41,8 +41,8 @@ namespace Uno.Scenes
 	/// </summary>
 	public class FramebufferPoolImpl
 	{
-		readonly System.Collections.Generic.List<Uno.Graphics.Framebuffer> _free = new System.Collections.Generic.List<Uno.Graphics.Framebuffer>();
-		readonly System.Collections.Generic.List<Temporal<Uno.Graphics.Framebuffer>> _temporals = new System.Collections.Generic.List<Temporal<Uno.Graphics.Framebuffer>>();
+		readonly Uno.Collections.List<Uno.Graphics.Framebuffer> _free = new Uno.Collections.List<Uno.Graphics.Framebuffer>();
+		readonly Uno.Collections.List<Temporal<Uno.Graphics.Framebuffer>> _temporals = new Uno.Collections.List<Temporal<Uno.Graphics.Framebuffer>>();
 
 		/// <summary>How many framebuffers are out of the pool: locked and not yet released.</summary>
 		public int LockedCount { get; private set; }

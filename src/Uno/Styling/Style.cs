@@ -14,10 +14,7 @@ namespace Uno.Styling
 	}
 
 	public delegate void StylePropertyChangedDelegate(Styleable sender, object value);
-}
 
-namespace Uno.Styling
-{
 	/// <summary>
 	/// What the lookup in Styleable needs of a property: its flags, and GetHashCode as the storage
 	/// key.

@@ -41,8 +41,8 @@ namespace Uno.Scenes.Batching
 	public class MeshBatcher
 	{
 		const int MaxVertices = 65535;
-		readonly System.Collections.Generic.List<ModelMesh> _meshes = new System.Collections.Generic.List<ModelMesh>();
-		readonly System.Collections.Generic.List<Batch> _batches = new System.Collections.Generic.List<Batch>();
+		readonly Uno.Collections.List<ModelMesh> _meshes = new Uno.Collections.List<ModelMesh>();
+		readonly Uno.Collections.List<Batch> _batches = new Uno.Collections.List<Batch>();
 
 		public Batch[] Batches { get { return _batches.ToArray(); } }
 
@@ -56,7 +56,7 @@ namespace Uno.Scenes.Batching
 			foreach (var mesh in _meshes)
 			{
 				Batch batch = null;
-				var local = new System.Collections.Generic.Dictionary<int, ushort>();
+				var local = new Uno.Collections.Dictionary<int, ushort>();
 				for (int t = 0; t + 2 < mesh.IndexCount; t += 3)
 				{
 					if (batch == null || local.Count + 3 > MaxVertices)
@@ -91,7 +91,7 @@ namespace Uno.Scenes.Batching
 	{
 		public static readonly MeshBatchingEngine Singleton = new MeshBatchingEngine();
 
-		readonly System.Collections.Generic.List<Mesh> _queued = new System.Collections.Generic.List<Mesh>();
+		readonly Uno.Collections.List<Mesh> _queued = new Uno.Collections.List<Mesh>();
 
 		public void Draw(Mesh mesh, Transform transform, Material material)
 		{

@@ -38,7 +38,7 @@ namespace Uno.Scenes.Designer
 			switch ((Easing)easing[k])
 			{
 				case Easing.Constant:
-					return a;
+					return t < time[k] ? a : b;
 				case Easing.Smooth:
 					return a + (b - a) * u * u * (3 - 2 * u);
 				case Easing.Tangents:
@@ -55,7 +55,7 @@ namespace Uno.Scenes.Designer
 	/// <summary>Resources loaded ahead by path, for the designer to find.</summary>
 	public static class PreloadedResources
 	{
-		static readonly System.Collections.Generic.Dictionary<string, object> _resources = new System.Collections.Generic.Dictionary<string, object>();
+		static readonly Uno.Collections.Dictionary<string, object> _resources = new Uno.Collections.Dictionary<string, object>();
 
 		public static T Add<T>(string path, T value)
 		{
