@@ -67,6 +67,7 @@ namespace Uno.Platform
 		public void Close() { IsClosed = true; }
 
 		public void BeginTextInput(TextInputHint hint) { IsTextInputActive = true; }
+		public void EndTextInput() { IsTextInputActive = false; }
 
 		public void RaisePointerDown(int fingerId, Float2 position) { if (PointerDown != null) PointerDown(this, new PointerEventArgs(fingerId, position)); }
 		public void RaisePointerUp(int fingerId, Float2 position) { if (PointerUp != null) PointerUp(this, new PointerEventArgs(fingerId, position)); }

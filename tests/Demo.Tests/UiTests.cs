@@ -125,15 +125,42 @@ namespace Demo.Tests
 		}
 
 		[Fact]
-		public void PressOnAnotherElementReleasesFocus()
+		public void TextBoxShowsTheSliceAroundTheCaret()
+		{
+			// 80 wide inside its margins: nine 8-wide characters fit.
+			var box = new TextBox();
+			box.SetValue(Element.WidthProperty, 100f);
+			var app = Show(box);
+			app.Click(Centre(box), Centre(box));
+			System.Func<string> shown = () =>
+			{
+				Uno.Drawing.Recorder.Draws.Clear();
+				app.Frame();
+				// The visible slice, and where the caret stands: the box's text starts at x = 16.
+				var text = Uno.Drawing.Recorder.Draws.Find(d => d.StartsWith("Text"));
+				var caret = Uno.Drawing.Recorder.Draws.FindLast(d => d.StartsWith("RoundedRectangle"));
+				return text.Substring(text.IndexOf('"')) + " " + caret.Substring(0, caret.IndexOf(','));
+			};
+			app.Window.RaiseTextInput("abcdefghijklmnopqrstuvwxyz");
+			Assert.Equal("\"rstuvwxyz\" RoundedRectangle at (88", shown());
+			app.Window.RaiseKeyDown(Uno.Platform.Key.Home);
+			Assert.Equal("\"abcdefghi\" RoundedRectangle at (16", shown());
+			app.Window.RaiseKeyDown(Uno.Platform.Key.End);
+			Assert.Equal("\"rstuvwxyz\" RoundedRectangle at (88", shown());
+		}
+
+		[Fact]
+		public void PressOnAnotherElementReleasesFocusAndEndsTextInput()
 		{
 			var box = new TextBox();
 			var label = new TextBlock { Text = "label" };
 			var app = Show(box, label);
 			app.Click(Centre(box), Centre(box));
 			Assert.Same(box, Input.FocusedObject);
+			Assert.True(app.Window.IsTextInputActive);
 			app.Click(Centre(label), Centre(label));
 			Assert.Null(Input.FocusedObject);
+			Assert.False(app.Window.IsTextInputActive);
 		}
 
 		[Fact]

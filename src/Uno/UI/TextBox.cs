@@ -51,7 +51,7 @@ namespace Uno.UI
 
         protected override void OnLostFocus(LostFocusArgs args)
         {
-            Application.Current.Window.BeginTextInput(TextInputHint.Default);
+            Application.Current.Window.EndTextInput();
             base.OnLostFocus(args);
         }
 
@@ -174,16 +174,18 @@ namespace Uno.UI
 
         /// <summary>
         /// Picks the substring of Text that fits the inner width and contains the cursor. The
-        /// result is cached on both the text and the width, so it is not recomputed every frame.
+        /// result is cached on the text, the width and the cursor position, so it is not
+        /// recomputed every frame.
         /// </summary>
         protected void FindTextWindow()
         {
             global::Uno.UI.TextBox self = this;
             var text = self.Text ?? "";
-            if (_textWindowCachedText == text && _textWindowCachedWidth == self.ActualSize.X)
+            if (_textWindowCachedText == text && _textWindowCachedWidth == self.ActualSize.X && _textWindowCachedCursor == self.CursorPos)
                 return;
 
             _textWindowCachedWidth = self.ActualSize.X;
+            _textWindowCachedCursor = self.CursorPos;
             _textWindowCachedText = text;
             if (text.Length == 0)
             {
@@ -272,6 +274,7 @@ namespace Uno.UI
         }
 
         float _textWindowCachedWidth;
+        int _textWindowCachedCursor;
         string _textWindowCachedText;
         public TextBox()
         {
