@@ -1151,8 +1151,6 @@ public partial class Scene1: Scene
 
         // The markup's settings are missing data too: placeholders inside each property's Range,
         // under which each node draws, with the stages and layers that the scene animates on.
-        GridController1.OffsetOffsetter = 1;
-        GridController_Copy.OffsetOffsetter = 1;
         CubeSpline1.stepSize = 1;
         CubeSpline1.CubeSize = 0.5f;
         CubeSpline1.animationtime = 1;

@@ -182,8 +182,7 @@ namespace CubeTree
 		    Children.Clear();
 		    Leaves.Clear();
 		    Cubes.Clear();
-		    // The geometry lists are filled before the entities are added. OnDraw expects the
-		    // trunk cube at index 0 and the leaf particle as the last child.
+		    // The geometry lists are filled before the entities are added as children.
 		    Trunk(new Float3(0), _tLength, _tDens);
 
 			if(_tCube != null)
@@ -319,10 +318,12 @@ namespace CubeTree
 
         protected override void OnDraw()
         {
-	        // A single entity is moved and drawn once per stored transform.
+	        // A single entity is moved and drawn once per stored transform; one that is not set
+	        // draws nothing.
 	        foreach (var i in Cubes)
 	        {
-		        var ent = Children[0] as Entity;
+		        var ent = _tCube;
+		        if (ent == null) break;
 		        ent.Transform.Position = i.Position;
 		        // Stored scales are divided by 5 before drawing. For example, a depth 5 branch
 		        // cube draws at scale 1.
@@ -332,8 +333,8 @@ namespace CubeTree
             
 	        foreach (var i in Leaves)
 	        {
-		        // Leaves use the last child, which is the particle entity when one is set.
-		        var ent = Children[Children.Count - 1] as Entity;
+		        var ent = _lParticle;
+		        if (ent == null) break;
 		        Float3 pos = new Float3(radAng(new Float2(i.X, i.Y)), i.Z);
 		        ent.Transform.Position = pos;
 		        ent.Draw();

@@ -377,9 +377,8 @@ namespace Everythingspawner
 				}
 				else if((Context.Pass as Uno.Scenes.DepthPass) != null)
 				{
-					// Colour writes are turned off so this pass fills only depth. These flags are
-					// set on _draw_7d1f16fd and never reset, so the DefaultPass branch, which uses
-					// the same draw call, also inherits them.
+					// Colour writes are turned off so this pass fills only depth, and turned back
+					// on after the draw for the DefaultPass branch, which uses the same draw call.
 					_draw_7d1f16fd.WriteRed = false;
 					_draw_7d1f16fd.WriteGreen = false;
 					_draw_7d1f16fd.WriteBlue = false;
@@ -399,6 +398,10 @@ namespace Everythingspawner
 					_draw_7d1f16fd.Uniform(10, (OnDraw_ScalingMatrix_5b7736e9_2_43_8));
 					_draw_7d1f16fd.Uniform(11, OnDraw_WorldInverseTranspose_985c281a_2_49_14);
 					_draw_7d1f16fd.Draw(OnDraw_Mesh_5b7736e9_5_0_9 .Batches[0].VertexCount,  OnDraw_Mesh_5b7736e9_5_0_9 .Batches[0].Indices.DataType, OnDraw_Mesh_5b7736e9_5_0_9 .Batches[0].Indices.IndexBuffer);
+					_draw_7d1f16fd.WriteRed = true;
+					_draw_7d1f16fd.WriteGreen = true;
+					_draw_7d1f16fd.WriteBlue = true;
+					_draw_7d1f16fd.WriteAlpha = true;
 				}
 				else if((Context.Pass as DefaultPass) != null)
 				{

@@ -59,12 +59,9 @@ namespace Everythingspawner
 		protected override void OnUpdate()
 		{
 			base.OnUpdate();
-			// Any positive Opacity gives a steady colour. Only when Opacity is zero or negative
-			// does the colour flicker.
-			if(Opacity>0)
-				_flickr = Color * Opacity;
-			else
-		  	_flickr = Color * new Float3( Math.Abs(Math.Sin((float)Application.Current.FrameTime * Intensity * 35.3f) *
+			// Opacity gives a steady share of the colour, and the flicker is added on top.
+			_flickr = Color * Opacity;
+			_flickr += Color * new Float3( Math.Abs(Math.Sin((float)Application.Current.FrameTime * Intensity * 35.3f) *
 		    Math.Cos((float)Application.Current.FrameTime * Intensity * 24.3f) * Flicker));
 		}
 	}

@@ -293,10 +293,9 @@ namespace EverythingSpawner
 					var radialBlurNSqr = radialBlurN * radialBlurN;
 					var radialBlurBSqr = radialBlurB * radialBlurB;
 
-					// Divides by the geometric sum 1+B+B²+B³ = (1-B⁴)/(1-B), so the four weights
-					// add up to 1 and brightness is kept. With Blend 0.96, norm = 0.04/(1-0.8493)
-					// ≈ 0.265. At Blend 1 the denominator is 0.
-					var norm = (1 - radialBlurB) / (1 - radialBlurBSqr * radialBlurBSqr);
+					// Divides by the geometric sum 1+B+B²+B³, so the four weights add up to 1 and
+					// brightness is kept. With Blend 0.96, norm = 1/3.77 ≈ 0.265; at Blend 1, 0.25.
+					var norm = 1 / (1 + radialBlurB + radialBlurBSqr + radialBlurB * radialBlurBSqr);
 
 					Uno.Scenes.Context.PushRenderTarget(fbOut, true);
 					_draw_d6ed369a.DepthTestEnabled = false;

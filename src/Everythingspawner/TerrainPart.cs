@@ -269,7 +269,7 @@ public class TerrainPart : Node
       else if (Uno.Scenes.Context.Pass is Uno.Scenes.DepthPass)
       {
         // Color writes are off, so this pass only lays down depth while using the same program as
-        // DefaultPass.
+        // DefaultPass. They are turned back on after the draw, for the DefaultPass branch.
         _draw_dee23bd.WriteRed = false;
         _draw_dee23bd.WriteGreen = false;
         _draw_dee23bd.WriteBlue = false;
@@ -290,6 +290,10 @@ public class TerrainPart : Node
         _draw_dee23bd.Uniform(12, ((Float4x4)Matrix.Transpose(Matrix.Invert(Float4x4.Identity))));
         _draw_dee23bd.Sampler(13, ((Texture2D)p));
         _draw_dee23bd.Draw(batches[i].VertexCount, batches[i].Indices.DataType, batches[i].Indices.IndexBuffer);
+        _draw_dee23bd.WriteRed = true;
+        _draw_dee23bd.WriteGreen = true;
+        _draw_dee23bd.WriteBlue = true;
+        _draw_dee23bd.WriteAlpha = true;
       }
       else if (Uno.Scenes.Context.Pass is DefaultPass)
       {

@@ -190,10 +190,10 @@ namespace Everythingspawner
 		{
 			float2 g;
 
-			// With width 50, tile 57 gives X 7 and Y 0, since 57/50 is integer division to 1,
+			// With length 50, tile 57 gives X 7 and Y 0, since 57/50 is integer division to 1,
 			// minus one.
-			g.X = tile % _width;
-			g.Y = Math.Ceil((float)(tile / _width)) - 1;
+			g.X = tile % _length;
+			g.Y = Math.Ceil((float)(tile / _length)) - 1;
 
 			// Column 0 is treated as column 1, so its rotation term is never zero.
 			if (g.X == 0.0f) g.X = 1.0f;
@@ -216,9 +216,10 @@ namespace Everythingspawner
 
 				var tG = getGrid(i);
 				// The first term is a phase shared by every tile. The tG terms stagger it per
-				// tile. With Offset 0.5 and tG.X 4, the tile leads by 2 degrees on X.
+				// tile. With Offset 0.5 and tG.X 4, the tile leads by 2 degrees on X. An
+				// OffsetOffsetter of 0 gives no stagger on Y.
 				float offsetX = Offset * (AnimationTime * Speed) + tG.X * Offset;
-				float offsetY = Offset * (AnimationTime * Speed) + tG.Y * (Offset / OffsetOffsetter);
+				float offsetY = Offset * (AnimationTime * Speed) + tG.Y * (OffsetOffsetter != 0 ? Offset / OffsetOffsetter : 0);
 				if (Rings) p.Z = ripple(p, AnimationTime) * RingOffsetter;
 				var offset = offsetY + offsetX;
 				

@@ -34,6 +34,8 @@ namespace Demo.Tests
 		public void TreeLaysTheCubesAndLeavesItsRecursionImplies()
 		{
 			DrawLog cubes, leaves;
+			// Nothing to draw with yet: nothing is drawn.
+			new Tree().Draw();
 			var tree = new Tree();
 			tree.TCube = DrawLog.On(out cubes);
 			tree.LLeafp = DrawLog.On(out leaves);
@@ -58,6 +60,12 @@ namespace Demo.Tests
 			tree.BDepth = 9;
 			tree.Draw();
 			Assert.Equal(3 * 3, cubes.Positions.Count);
+			Assert.Equal(4, leaves.Positions.Count);
+
+			// Without a cube only the leaves are drawn.
+			leaves.Positions.Clear();
+			tree.TCube = null;
+			tree.Draw();
 			Assert.Equal(4, leaves.Positions.Count);
 		}
 
@@ -91,6 +99,10 @@ namespace Demo.Tests
 			Assert.Equal(expected, quads);
 			// The same seeds give the same terrain.
 			Assert.Equal(terrain.getPerlin(123, 45), new TerrainPart().getPerlin(123, 45));
+
+			// The depth pass turns colour writes off only for its own draws.
+			Assert.Equal(batches.Count, Draws(terrain, new Uno.Scenes.DepthPass()));
+			Assert.True(Private.Get<GLDrawCall>(terrain, "_draw_dee23bd").WriteRed);
 		}
 
 		[Fact]
@@ -115,6 +127,8 @@ namespace Demo.Tests
 			spline.animationtime = 50;
 			Assert.Equal(320, Draws(spline, new NormalDepthPass()));
 			Assert.Equal(0, Draws(spline, new EmissivePass()));
+			Assert.Equal(320, Draws(spline, new Uno.Scenes.DepthPass()));
+			Assert.True(Private.Get<GLDrawCall>(spline, "_draw_7d1f16fd").WriteRed);
 		}
 
 		[Fact]
@@ -133,11 +147,13 @@ namespace Demo.Tests
 		public void GridDrawsItsTileOncePerCellAndLiftsItOnlyWithRings()
 		{
 			DrawLog log;
-			var grid = new GridController { Tile = DrawLog.On(out log), OffsetOffsetter = 1, Width = 4, Length = 3, Spacing = 2 };
+			var grid = new GridController { Tile = DrawLog.On(out log), Width = 4, Length = 3, Spacing = 2 };
 			grid.Draw();
 			Assert.Equal(12, log.Positions.Count);
 			Assert.All(log.Positions, p => Assert.Equal(0f, p.Z));
 			Assert.Equal(new Float3(6, 4, 0), log.Positions[11]);
+			// Tile 11 is in column 2 of a row of 3; OffsetOffsetter 0 adds no stagger on Y.
+			Assert.Equal(2 * 0.5f, log.Rotations[11].X, 3);
 
 			log.Positions.Clear();
 			grid.Rings = true;
@@ -202,21 +218,11 @@ namespace Demo.Tests
 		}
 
 		[Fact]
-		public void FlickerIsSteadyWithOpacityAndFlickersWithout()
+		public void FlickerIsAddedToTheShareOpacityGives()
 		{
 			var app = new Application();
 			var flicker = new FlickerNode { Color = new Float3(1, 0.5f, 0), Opacity = 0.5f, Intensity = 1 };
 			var results = new System.Collections.Generic.List<Float3>();
-			for (int frame = 0; frame < 3; frame++)
-			{
-				app.FrameTime = frame * 0.05;
-				Context.UpdateScene(flicker);
-				results.Add(flicker.Result);
-			}
-			Assert.All(results, r => Assert.Equal(new Float3(0.5f, 0.25f, 0), r));
-
-			flicker.Opacity = 0;
-			results.Clear();
 			for (int frame = 1; frame < 4; frame++)
 			{
 				app.FrameTime = frame * 0.05;
@@ -225,7 +231,11 @@ namespace Demo.Tests
 			}
 			Assert.NotEqual(results[0], results[1]);
 			Assert.NotEqual(results[1], results[2]);
-			Assert.All(results, r => Assert.InRange(r.X, 0f, 0.5f));
+			Assert.All(results, r => Assert.InRange(r.X, 0.5f, 1f));
+
+			flicker.Flicker = 0;
+			Context.UpdateScene(flicker);
+			Assert.Equal(new Float3(0.5f, 0.25f, 0), flicker.Result);
 		}
 
 		[Fact]

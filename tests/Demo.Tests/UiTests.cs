@@ -200,18 +200,27 @@ namespace Demo.Tests
 		}
 
 		[Fact]
-		public void TextBlockWrapsAtTheWidthItIsGiven()
+		public void TextBlockWrapsAtTheWidthItIsGivenAndCentresAtAnyZoom()
 		{
 			// 16-point text is 8 wide a character here, so 100 fits twelve.
 			var text = new TextBlock { Text = "one two three four five" };
 			text.SetValue(Element.WidthProperty, 100f);
 			text.HorizontalAlignment = HorizontalAlignment.Left;
-			Show(text);
+			var app = Show(text);
 			Uno.Drawing.Recorder.Draws.Clear();
 			text.Draw(new Float2(0));
 			var lines = Uno.Drawing.Recorder.Draws.FindAll(d => d.StartsWith("Text"));
 			Assert.Equal(new[] { "\"one two\"", "\"three four\"", "\"five\"" }, lines.ConvertAll(l => l.Substring(l.IndexOf('"'))));
 			Assert.Equal(60f, text.ActualSize.Y);
+
+			// At zoom 2 "five" is 64 pixels wide, 32 units: centred in 100 units it starts 34
+			// units, 68 pixels, in. Two 39-pixel lines above it, its baseline is 38.4 - 8 more.
+			text.TextAlignment = HorizontalAlignment.Center;
+			text.ParentElement.SetValue(Element.LocalZoomProperty, 2f);
+			app.Frame();
+			Uno.Drawing.Recorder.Draws.Clear();
+			text.Draw(new Float2(0));
+			Assert.StartsWith("Text at (68, 107)", Uno.Drawing.Recorder.Draws.FindLast(d => d.Contains("five")));
 		}
 
 		[Fact]
@@ -236,6 +245,7 @@ namespace Demo.Tests
 		{
 			var face = new FontFace("f", new byte[0]);
 			Assert.Same(FontManager.GetBitmapFont(face, 12), FontManager.GetBitmapFont(face, 12));
+			Assert.Contains(' ', FontManager.GetBitmapFont(face, 12).Characters);
 			Assert.NotSame(FontManager.GetBitmapFont(face, 12), FontManager.GetBitmapFont(face, 13));
 
 			FontManager._TypeInit();

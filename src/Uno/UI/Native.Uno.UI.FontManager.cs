@@ -142,7 +142,7 @@ namespace Uno.UI
             {
                 // Only these characters are rasterized into the sprite font. Characters outside
                 // this set are not in the generated font.
-                const string CHARS = "!\"#$%&'()*+,-./0123456789:;<=>?@ABCDEFGHIJKLMNOPQRSTUVWXYZÆØÅ[\\]^_`abcdefghijklmnopqrstuvwxyzæøå¨{|}~";
+                const string CHARS = " !\"#$%&'()*+,-./0123456789:;<=>?@ABCDEFGHIJKLMNOPQRSTUVWXYZÆØÅ[\\]^_`abcdefghijklmnopqrstuvwxyzæøå¨{|}~";
                 bitmapFont = fontFace.RenderSpriteFont(size, CHARS);
                 _bitmapFonts.Add(font, bitmapFont);
             }

@@ -191,19 +191,20 @@ namespace Uno.UI
             {
                 case HorizontalAlignment.Center:
                     // The line is centred within the element. For example, an ActualSize.X of 100
-                    // and a line 60 wide give an offset of 20.
-                    offsX = (ActualSize.X - dim.X) / 2;
+                    // and a line 60 pixels wide at zoom 1 give an offset of 20.
+                    offsX = (ActualSize.X - dim.X / res) / 2;
                     break;
                 case HorizontalAlignment.Right:
-                    offsX = ActualSize.X - dim.X;
+                    offsX = ActualSize.X - dim.X / res;
                     break;
             }
 
-            // The position is scaled by the resolution multiplier and snapped to whole pixels. X
-            // rounds to nearest, and Y is shifted up half a pixel before flooring.
+            // The position is scaled by the resolution multiplier and snapped to whole pixels;
+            // yOffset and lineOffsetY are in pixels already. X rounds to nearest, and Y is
+            // shifted up half a pixel before flooring.
             Float2 pos = new Float2(
                 Math.Floor((origin.X + offsX) * res + .5f),
-                Math.Floor((origin.Y + yOffset + lineOffsetY) * res  - .5f));
+                Math.Floor(origin.Y * res + yOffset + lineOffsetY - .5f));
             FontManager.Renderer.WriteString(pos, text);
         }
 
