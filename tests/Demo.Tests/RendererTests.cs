@@ -75,7 +75,7 @@ namespace Demo.Tests
 			Assert.Equal(locked, FramebufferPool.LockedCount);
 			// The glow levels are added to the lit picture, weighted by mul, which program 66 puts
 			// in alpha.
-			var blend = Private.Get<GLDrawCall>(w.Renderer, "_draw_bbd1d40e");
+			var blend = Private.Get<GLDrawCall>(w.Renderer, "_blitBlendDraw");
 			Assert.Equal(Uno.Graphics.BlendOperand.SrcAlpha, blend.BlendSrcRgb);
 			Assert.Equal(Uno.Graphics.BlendOperand.One, blend.BlendDstRgb);
 		}

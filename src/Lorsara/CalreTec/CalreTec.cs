@@ -484,20 +484,19 @@ namespace Lorsara.CalreTec
         // ----------
         /*
         this draw call is used to clear the current buffer
-        ClearColor_VertexData_47583a2b_2_5
         */
-        IndexBuffer ClearColor_VertexData_47583a2b_2_5_2;
-        VertexBuffer ClearColor_VertexData_47583a2b_2_5_3;
-        Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall _draw_47583a2b;
+        IndexBuffer _clearColorIndices;
+        VertexBuffer _clearColorVertices;
+        Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall _clearColorDraw;
         void ClearColor()
         {              
             // This is a full-screen quad with depth test and depth write off, so clearing the
             // colour leaves the depth buffer as it is.
-            _draw_47583a2b.DepthTestEnabled = false;
-            _draw_47583a2b.WriteDepth = false;
-            _draw_47583a2b.Use();
-            _draw_47583a2b.Attrib(0, VertexAttributeType.Float, ClearColor_VertexData_47583a2b_2_5_3, 8, 0);
-            _draw_47583a2b.Draw(6, IndexType.UShort, ClearColor_VertexData_47583a2b_2_5_2);
+            _clearColorDraw.DepthTestEnabled = false;
+            _clearColorDraw.WriteDepth = false;
+            _clearColorDraw.Use();
+            _clearColorDraw.Attrib(0, VertexAttributeType.Float, _clearColorVertices, 8, 0);
+            _clearColorDraw.Draw(6, IndexType.UShort, _clearColorIndices);
         }
         /*
         this draw call draws the current scene into the current render target.
@@ -512,11 +511,10 @@ namespace Lorsara.CalreTec
         /*
         this draw call takes the diffuse component stored in the G-Buffer
         and multiplies it with the current render target.
-        MultiplyDiffuse_VertexData_2d074001_2_5
         */
-        IndexBuffer MultiplyDiffuse_VertexData_2d074001_2_5_2;
-        VertexBuffer MultiplyDiffuse_VertexData_2d074001_2_5_3;
-        Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall _draw_2d074001;
+        IndexBuffer _multiplyDiffuseIndices;
+        VertexBuffer _multiplyDiffuseVertices;
+        Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall _multiplyDiffuseDraw;
         /// <summary>
         /// Blending with DstColor as source and Zero as destination gives dst * src. The current
         /// target, AO, is multiplied by the diffuse texture, and the previous target content is
@@ -524,97 +522,93 @@ namespace Lorsara.CalreTec
         /// </summary>
         void MultiplyDiffuse()
         {      
-            _draw_2d074001.BlendEnabled = true;
-            _draw_2d074001.BlendSrcRgb = BlendOperand.DstColor;
-            _draw_2d074001.BlendSrcAlpha = BlendOperand.DstColor;
-            _draw_2d074001.BlendDstRgb = BlendOperand.Zero;
-            _draw_2d074001.BlendDstAlpha = BlendOperand.Zero;
-            _draw_2d074001.DepthTestEnabled = false;
-            _draw_2d074001.Use();
-            _draw_2d074001.Attrib(0, VertexAttributeType.Float, MultiplyDiffuse_VertexData_2d074001_2_5_3, 8, 0);
-            _draw_2d074001.Sampler(1, _gBuffer.DiffuseShininess.Texture);
-            _draw_2d074001.Draw(6, IndexType.UShort, MultiplyDiffuse_VertexData_2d074001_2_5_2);
+            _multiplyDiffuseDraw.BlendEnabled = true;
+            _multiplyDiffuseDraw.BlendSrcRgb = BlendOperand.DstColor;
+            _multiplyDiffuseDraw.BlendSrcAlpha = BlendOperand.DstColor;
+            _multiplyDiffuseDraw.BlendDstRgb = BlendOperand.Zero;
+            _multiplyDiffuseDraw.BlendDstAlpha = BlendOperand.Zero;
+            _multiplyDiffuseDraw.DepthTestEnabled = false;
+            _multiplyDiffuseDraw.Use();
+            _multiplyDiffuseDraw.Attrib(0, VertexAttributeType.Float, _multiplyDiffuseVertices, 8, 0);
+            _multiplyDiffuseDraw.Sampler(1, _gBuffer.DiffuseShininess.Texture);
+            _multiplyDiffuseDraw.Draw(6, IndexType.UShort, _multiplyDiffuseIndices);
         }
         /*
         this draw call takes the texture given as a parameter and does a blur on it.
-        BlitBlur_VertexData_995fbf78_2_5
         */
-        IndexBuffer BlitBlur_VertexData_995fbf78_2_5_2;
-        VertexBuffer BlitBlur_VertexData_995fbf78_2_5_3;
-        Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall _draw_995fbf78;
+        IndexBuffer _blitBlurIndices;
+        VertexBuffer _blitBlurVertices;
+        Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall _blitBlurDraw;
         void BlitBlur(Texture2D texture)
         {
             // Only colour is written, so the alpha in the glow targets keeps its cleared value.
-            _draw_995fbf78.WriteAlpha = false;
-            _draw_995fbf78.Use();
-            _draw_995fbf78.Attrib(0, VertexAttributeType.Float, BlitBlur_VertexData_995fbf78_2_5_3, 8, 0);
+            _blitBlurDraw.WriteAlpha = false;
+            _blitBlurDraw.Use();
+            _blitBlurDraw.Attrib(0, VertexAttributeType.Float, _blitBlurVertices, 8, 0);
             // The four samples sit 1.5 texels away diagonally. For a 640-wide source, that is
             // 1.5/640, about 0.0023 in texture coordinates.
-            _draw_995fbf78.Uniform(1, new Float2(1.5f / texture.Size.X, 1.5f / texture.Size.Y) * new Float2(-1, 1));
-            _draw_995fbf78.Uniform(2, new Float2(1.5f / texture.Size.X, 1.5f / texture.Size.Y) * new Float2(1, 1));
-            _draw_995fbf78.Uniform(3, new Float2(1.5f / texture.Size.X, 1.5f / texture.Size.Y) * new Float2(-1, -1));
-            _draw_995fbf78.Uniform(4, new Float2(1.5f / texture.Size.X, 1.5f / texture.Size.Y) * new Float2(1, -1));
-            _draw_995fbf78.Sampler(5, texture, SamplerState.LinearClamp);
-            _draw_995fbf78.Draw(6, IndexType.UShort, BlitBlur_VertexData_995fbf78_2_5_2);
+            _blitBlurDraw.Uniform(1, new Float2(1.5f / texture.Size.X, 1.5f / texture.Size.Y) * new Float2(-1, 1));
+            _blitBlurDraw.Uniform(2, new Float2(1.5f / texture.Size.X, 1.5f / texture.Size.Y) * new Float2(1, 1));
+            _blitBlurDraw.Uniform(3, new Float2(1.5f / texture.Size.X, 1.5f / texture.Size.Y) * new Float2(-1, -1));
+            _blitBlurDraw.Uniform(4, new Float2(1.5f / texture.Size.X, 1.5f / texture.Size.Y) * new Float2(1, -1));
+            _blitBlurDraw.Sampler(5, texture, SamplerState.LinearClamp);
+            _blitBlurDraw.Draw(6, IndexType.UShort, _blitBlurIndices);
         }
         /*
         this draw call takes the texture provided and draws it multiplied by a factor called mul.
         It adds the resulting texture onto to the current render target.
-        BlitBlend_VertexData_bbd1d40e_2_5
         */
-        IndexBuffer BlitBlend_VertexData_bbd1d40e_2_5_2;
-        VertexBuffer BlitBlend_VertexData_bbd1d40e_2_5_3;
-        Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall _draw_bbd1d40e;
+        IndexBuffer _blitBlendIndices;
+        VertexBuffer _blitBlendVertices;
+        Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall _blitBlendDraw;
         void BlitBlend(Texture2D texture, float mul)
         {
             // The shader puts mul in alpha: with the factors SrcAlpha and One, the texture scaled
             // by mul is added to the current target. Alpha is not written.
-            _draw_bbd1d40e.BlendEnabled = true;
-            _draw_bbd1d40e.BlendSrcRgb = BlendOperand.SrcAlpha;
-            _draw_bbd1d40e.BlendDstRgb = BlendOperand.One;
-            _draw_bbd1d40e.BlendSrcAlpha = BlendOperand.One;
-            _draw_bbd1d40e.WriteAlpha = false;
-            _draw_bbd1d40e.Use();
-            _draw_bbd1d40e.Attrib(0, VertexAttributeType.Float, BlitBlend_VertexData_bbd1d40e_2_5_3, 8, 0);
-            _draw_bbd1d40e.Uniform(1, mul);
-            _draw_bbd1d40e.Sampler(2, texture, SamplerState.LinearClamp);
-            _draw_bbd1d40e.Draw(6, IndexType.UShort, BlitBlend_VertexData_bbd1d40e_2_5_2);
+            _blitBlendDraw.BlendEnabled = true;
+            _blitBlendDraw.BlendSrcRgb = BlendOperand.SrcAlpha;
+            _blitBlendDraw.BlendDstRgb = BlendOperand.One;
+            _blitBlendDraw.BlendSrcAlpha = BlendOperand.One;
+            _blitBlendDraw.WriteAlpha = false;
+            _blitBlendDraw.Use();
+            _blitBlendDraw.Attrib(0, VertexAttributeType.Float, _blitBlendVertices, 8, 0);
+            _blitBlendDraw.Uniform(1, mul);
+            _blitBlendDraw.Sampler(2, texture, SamplerState.LinearClamp);
+            _blitBlendDraw.Draw(6, IndexType.UShort, _blitBlendIndices);
         }
         /*
         this draw call takes a texture and blits it to the current render target. Optionally the alpha channel of the texture is also written to the render target.
-        Blit_VertexData_16be9abb_2_5
         */
-        IndexBuffer Blit_VertexData_16be9abb_2_5_2;
-        VertexBuffer Blit_VertexData_16be9abb_2_5_3;
-        Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall _draw_16be9abb;
+        IndexBuffer _blitIndices;
+        VertexBuffer _blitVertices;
+        Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall _blitDraw;
         void Blit(Texture2D texture, bool writeAlpha)
         {
-            _draw_16be9abb.WriteAlpha = writeAlpha;
-            _draw_16be9abb.Use();
-            _draw_16be9abb.Attrib(0, VertexAttributeType.Float, Blit_VertexData_16be9abb_2_5_3, 8, 0);
-            _draw_16be9abb.Sampler(1, texture, SamplerState.LinearClamp);
-            _draw_16be9abb.Draw(6, IndexType.UShort, Blit_VertexData_16be9abb_2_5_2);
+            _blitDraw.WriteAlpha = writeAlpha;
+            _blitDraw.Use();
+            _blitDraw.Attrib(0, VertexAttributeType.Float, _blitVertices, 8, 0);
+            _blitDraw.Sampler(1, texture, SamplerState.LinearClamp);
+            _blitDraw.Draw(6, IndexType.UShort, _blitIndices);
         }
         /*
         this draw call takes a texture and a direction and blurs the texture along that direction.
         The result is drawn onto the current render target.
-        DirectionalBlur_VertexData_c8d8ab4d_2_5
         */
          
-        IndexBuffer DirectionalBlur_VertexData_c8d8ab4d_2_5_2;
-        VertexBuffer DirectionalBlur_VertexData_c8d8ab4d_2_5_3;
-        Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall _draw_c8d8ab4d;
+        IndexBuffer _directionalBlurIndices;
+        VertexBuffer _directionalBlurVertices;
+        Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall _directionalBlurDraw;
         void DirectionalBlur(Texture2D tex, Float2 dir)
         {
-            _draw_c8d8ab4d.DepthTestEnabled = false;
-            _draw_c8d8ab4d.WriteDepth = false;
-            _draw_c8d8ab4d.Use();
-            _draw_c8d8ab4d.Attrib(0, VertexAttributeType.Float, DirectionalBlur_VertexData_c8d8ab4d_2_5_3, 8, 0);
+            _directionalBlurDraw.DepthTestEnabled = false;
+            _directionalBlurDraw.WriteDepth = false;
+            _directionalBlurDraw.Use();
+            _directionalBlurDraw.Attrib(0, VertexAttributeType.Float, _directionalBlurVertices, 8, 0);
             // The direction is scaled to one texel. For a 1920x1080 texture, (1,0) becomes
             // (1/1920, 0) and (0,1) becomes (0, 1/1080).
-            _draw_c8d8ab4d.Uniform(1, new Uno.Float2(dir.X / tex.Size.X, dir.Y / tex.Size.Y));
-            _draw_c8d8ab4d.Sampler(2, tex);
-            _draw_c8d8ab4d.Draw(6, IndexType.UShort, DirectionalBlur_VertexData_c8d8ab4d_2_5_2);
+            _directionalBlurDraw.Uniform(1, new Uno.Float2(dir.X / tex.Size.X, dir.Y / tex.Size.Y));
+            _directionalBlurDraw.Sampler(2, tex);
+            _directionalBlurDraw.Draw(6, IndexType.UShort, _directionalBlurIndices);
         }       
         /// <summary>
         /// Every draw call uses the same unit-square quad, built from two triangles with indices
@@ -623,36 +617,36 @@ namespace Lorsara.CalreTec
         void init_DrawCalls()
         {
             // The coordinates run from 0 to 1, so each quad covers the whole target once.
-            Uno.Float2[] ClearColor_VertexData_47583a2b_2_5_1 = new Uno.Float2[]{new Uno.Float2(0f, 0f), new Uno.Float2(1f, 0f), new Uno.Float2(1f, 1f), new Uno.Float2(0f, 1f)};
-            ushort[] ClearColor_VertexData_47583a2b_2_5_0 = new ushort[]{0, 1, 2, 2, 3, 0};
-            ClearColor_VertexData_47583a2b_2_5_2 = new Uno.Graphics.IndexBuffer(Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(ClearColor_VertexData_47583a2b_2_5_0), BufferUsage.None);
-            ClearColor_VertexData_47583a2b_2_5_3 = new Uno.Graphics.VertexBuffer(Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(ClearColor_VertexData_47583a2b_2_5_1), BufferUsage.None);
-            Uno.Float2[] MultiplyDiffuse_VertexData_2d074001_2_5_1 = new Uno.Float2[]{new Uno.Float2(0f, 0f), new Uno.Float2(1f, 0f), new Uno.Float2(1f, 1f), new Uno.Float2(0f, 1f)};
-            ushort[] MultiplyDiffuse_VertexData_2d074001_2_5_0 = new ushort[]{0, 1, 2, 2, 3, 0};
-            MultiplyDiffuse_VertexData_2d074001_2_5_2 = new Uno.Graphics.IndexBuffer(Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(MultiplyDiffuse_VertexData_2d074001_2_5_0), BufferUsage.None);
-            MultiplyDiffuse_VertexData_2d074001_2_5_3 = new Uno.Graphics.VertexBuffer(Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(MultiplyDiffuse_VertexData_2d074001_2_5_1), BufferUsage.None);
-            Uno.Float2[] BlitBlur_VertexData_995fbf78_2_5_1 = new Uno.Float2[]{new Uno.Float2(0f, 0f), new Uno.Float2(1f, 0f), new Uno.Float2(1f, 1f), new Uno.Float2(0f, 1f)};
-            ushort[] BlitBlur_VertexData_995fbf78_2_5_0 = new ushort[]{0, 1, 2, 2, 3, 0};
-            BlitBlur_VertexData_995fbf78_2_5_2 = new Uno.Graphics.IndexBuffer(Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(BlitBlur_VertexData_995fbf78_2_5_0), BufferUsage.None);
-            BlitBlur_VertexData_995fbf78_2_5_3 = new Uno.Graphics.VertexBuffer(Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(BlitBlur_VertexData_995fbf78_2_5_1), BufferUsage.None);
-            Uno.Float2[] BlitBlend_VertexData_bbd1d40e_2_5_1 = new Uno.Float2[]{new Uno.Float2(0f, 0f), new Uno.Float2(1f, 0f), new Uno.Float2(1f, 1f), new Uno.Float2(0f, 1f)};
-            ushort[] BlitBlend_VertexData_bbd1d40e_2_5_0 = new ushort[]{0, 1, 2, 2, 3, 0};
-            BlitBlend_VertexData_bbd1d40e_2_5_2 = new Uno.Graphics.IndexBuffer(Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(BlitBlend_VertexData_bbd1d40e_2_5_0), BufferUsage.None);
-            BlitBlend_VertexData_bbd1d40e_2_5_3 = new Uno.Graphics.VertexBuffer(Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(BlitBlend_VertexData_bbd1d40e_2_5_1), BufferUsage.None);
-            Uno.Float2[] Blit_VertexData_16be9abb_2_5_1 = new Uno.Float2[]{new Uno.Float2(0f, 0f), new Uno.Float2(1f, 0f), new Uno.Float2(1f, 1f), new Uno.Float2(0f, 1f)};
-            ushort[] Blit_VertexData_16be9abb_2_5_0 = new ushort[]{0, 1, 2, 2, 3, 0};
-            Blit_VertexData_16be9abb_2_5_2 = new Uno.Graphics.IndexBuffer(Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(Blit_VertexData_16be9abb_2_5_0), BufferUsage.None);
-            Blit_VertexData_16be9abb_2_5_3 = new Uno.Graphics.VertexBuffer(Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(Blit_VertexData_16be9abb_2_5_1), BufferUsage.None);
-            Uno.Float2[] DirectionalBlur_VertexData_c8d8ab4d_2_5_1 = new Uno.Float2[]{new Uno.Float2(0f, 0f), new Uno.Float2(1f, 0f), new Uno.Float2(1f, 1f), new Uno.Float2(0f, 1f)};
-            ushort[] DirectionalBlur_VertexData_c8d8ab4d_2_5_0 = new ushort[]{0, 1, 2, 2, 3, 0};
-            DirectionalBlur_VertexData_c8d8ab4d_2_5_2 = new Uno.Graphics.IndexBuffer(Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(DirectionalBlur_VertexData_c8d8ab4d_2_5_0), BufferUsage.None);
-            DirectionalBlur_VertexData_c8d8ab4d_2_5_3 = new Uno.Graphics.VertexBuffer(Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(DirectionalBlur_VertexData_c8d8ab4d_2_5_1), BufferUsage.None);
-            _draw_47583a2b = new Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall((Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLProgram)Uno.Runtime.Implementation.Internal.BundleRegistry.Get(63));
-            _draw_2d074001 = new Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall((Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLProgram)Uno.Runtime.Implementation.Internal.BundleRegistry.Get(64));
-            _draw_995fbf78 = new Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall((Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLProgram)Uno.Runtime.Implementation.Internal.BundleRegistry.Get(65));
-            _draw_bbd1d40e = new Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall((Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLProgram)Uno.Runtime.Implementation.Internal.BundleRegistry.Get(66));
-            _draw_16be9abb = new Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall((Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLProgram)Uno.Runtime.Implementation.Internal.BundleRegistry.Get(67));
-            _draw_c8d8ab4d = new Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall((Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLProgram)Uno.Runtime.Implementation.Internal.BundleRegistry.Get(68));
+            Uno.Float2[] clearColorVertexData = new Uno.Float2[]{new Uno.Float2(0f, 0f), new Uno.Float2(1f, 0f), new Uno.Float2(1f, 1f), new Uno.Float2(0f, 1f)};
+            ushort[] clearColorIndexData = new ushort[]{0, 1, 2, 2, 3, 0};
+            _clearColorIndices = new Uno.Graphics.IndexBuffer(Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(clearColorIndexData), BufferUsage.None);
+            _clearColorVertices = new Uno.Graphics.VertexBuffer(Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(clearColorVertexData), BufferUsage.None);
+            Uno.Float2[] multiplyDiffuseVertexData = new Uno.Float2[]{new Uno.Float2(0f, 0f), new Uno.Float2(1f, 0f), new Uno.Float2(1f, 1f), new Uno.Float2(0f, 1f)};
+            ushort[] multiplyDiffuseIndexData = new ushort[]{0, 1, 2, 2, 3, 0};
+            _multiplyDiffuseIndices = new Uno.Graphics.IndexBuffer(Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(multiplyDiffuseIndexData), BufferUsage.None);
+            _multiplyDiffuseVertices = new Uno.Graphics.VertexBuffer(Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(multiplyDiffuseVertexData), BufferUsage.None);
+            Uno.Float2[] blitBlurVertexData = new Uno.Float2[]{new Uno.Float2(0f, 0f), new Uno.Float2(1f, 0f), new Uno.Float2(1f, 1f), new Uno.Float2(0f, 1f)};
+            ushort[] blitBlurIndexData = new ushort[]{0, 1, 2, 2, 3, 0};
+            _blitBlurIndices = new Uno.Graphics.IndexBuffer(Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(blitBlurIndexData), BufferUsage.None);
+            _blitBlurVertices = new Uno.Graphics.VertexBuffer(Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(blitBlurVertexData), BufferUsage.None);
+            Uno.Float2[] blitBlendVertexData = new Uno.Float2[]{new Uno.Float2(0f, 0f), new Uno.Float2(1f, 0f), new Uno.Float2(1f, 1f), new Uno.Float2(0f, 1f)};
+            ushort[] blitBlendIndexData = new ushort[]{0, 1, 2, 2, 3, 0};
+            _blitBlendIndices = new Uno.Graphics.IndexBuffer(Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(blitBlendIndexData), BufferUsage.None);
+            _blitBlendVertices = new Uno.Graphics.VertexBuffer(Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(blitBlendVertexData), BufferUsage.None);
+            Uno.Float2[] blitVertexData = new Uno.Float2[]{new Uno.Float2(0f, 0f), new Uno.Float2(1f, 0f), new Uno.Float2(1f, 1f), new Uno.Float2(0f, 1f)};
+            ushort[] blitIndexData = new ushort[]{0, 1, 2, 2, 3, 0};
+            _blitIndices = new Uno.Graphics.IndexBuffer(Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(blitIndexData), BufferUsage.None);
+            _blitVertices = new Uno.Graphics.VertexBuffer(Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(blitVertexData), BufferUsage.None);
+            Uno.Float2[] directionalBlurVertexData = new Uno.Float2[]{new Uno.Float2(0f, 0f), new Uno.Float2(1f, 0f), new Uno.Float2(1f, 1f), new Uno.Float2(0f, 1f)};
+            ushort[] directionalBlurIndexData = new ushort[]{0, 1, 2, 2, 3, 0};
+            _directionalBlurIndices = new Uno.Graphics.IndexBuffer(Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(directionalBlurIndexData), BufferUsage.None);
+            _directionalBlurVertices = new Uno.Graphics.VertexBuffer(Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(directionalBlurVertexData), BufferUsage.None);
+            _clearColorDraw = new Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall((Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLProgram)Uno.Runtime.Implementation.Internal.BundleRegistry.Get(63));
+            _multiplyDiffuseDraw = new Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall((Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLProgram)Uno.Runtime.Implementation.Internal.BundleRegistry.Get(64));
+            _blitBlurDraw = new Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall((Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLProgram)Uno.Runtime.Implementation.Internal.BundleRegistry.Get(65));
+            _blitBlendDraw = new Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall((Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLProgram)Uno.Runtime.Implementation.Internal.BundleRegistry.Get(66));
+            _blitDraw = new Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall((Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLProgram)Uno.Runtime.Implementation.Internal.BundleRegistry.Get(67));
+            _directionalBlurDraw = new Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall((Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLProgram)Uno.Runtime.Implementation.Internal.BundleRegistry.Get(68));
         }
     }
 }
