@@ -246,17 +246,16 @@ namespace CubeTree
 				
             // An angle of -90 makes cos 0 and sin -1, so the first branch rises straight up by
             // depth * distance.
-            float distnacemod = _bDist;
             if (depth != 0)
             {
                 //GET END BRANCH START POINT
                 float radAng = Math.DegreesToRadians(angle);
 
                 //Multiplying by depth to keep distanec between layers
-                float x = start.X - Math.Cos(radAng) * depth * distnacemod;
+                float x = start.X - Math.Cos(radAng) * depth * _bDist;
                 // All branches lie in the X/Z plane.
                 float y = 0;
-                float z = start.Z - Math.Sin(radAng) * depth * distnacemod;
+                float z = start.Z - Math.Sin(radAng) * depth * _bDist;
 
                 //Next iteration start point
                 var nextPoint = new Float3(x, y, z);
@@ -274,7 +273,7 @@ namespace CubeTree
             
             //When last branch is made add leaf.
             if (depth == 0)
-                Leaves.Add(new Float3(radienT(new Float2(start.X, start.Y)), start.Z));
+                Leaves.Add(new Float3(toPolar(new Float2(start.X, start.Y)), start.Z));
         }
 
         //Spawning branches
@@ -300,16 +299,16 @@ namespace CubeTree
         }
         
         /// <summary>
-        /// Converts to polar form (radius, angle). radAng converts back at draw time.
+        /// Converts to polar form (radius, angle). fromPolar converts back at draw time.
         /// </summary>
-        Float2 radienT(Float2 c)
+        Float2 toPolar(Float2 c)
         {
             float x = Math.Sqrt(c.X * c.X + c.Y * c.Y);
             float y = Math.Atan2(c.Y, c.X);
             return new Float2(x, y);
         }
 
-        Float2 radAng(Float2 rt)
+        Float2 fromPolar(Float2 rt)
         {
             float x = rt.X * Math.Cos(rt.Y);
             float y = rt.X * Math.Sin(rt.Y);
@@ -335,7 +334,7 @@ namespace CubeTree
 	        {
 		        var ent = _lParticle;
 		        if (ent == null) break;
-		        Float3 pos = new Float3(radAng(new Float2(i.X, i.Y)), i.Z);
+		        Float3 pos = new Float3(fromPolar(new Float2(i.X, i.Y)), i.Z);
 		        ent.Transform.Position = pos;
 		        ent.Draw();
 	        }

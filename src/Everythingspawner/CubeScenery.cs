@@ -57,8 +57,8 @@ namespace Everythingspawner
                     // The last batch gets only the leftover cubes, e.g. 3000 cubes at 2730 per
                     // batch leaves 270.
                     var offset = i * maxCellsPerBatch;
-                    var lastBatchCellCount2 = cellCount - offset;
-                    batches[i] = new Batch(lastBatchCellCount2 * cubeMesh.Positions.Count, lastBatchCellCount2 * cubeMesh.Indices.Count, true);
+                    var lastBatchCellCount = cellCount - offset;
+                    batches[i] = new Batch(lastBatchCellCount * cubeMesh.Positions.Count, lastBatchCellCount * cubeMesh.Indices.Count, true);
                 }
             }
             for (var i = 0; i < data.Length / 7; ++i)
@@ -98,11 +98,11 @@ namespace Everythingspawner
         }
 
 
-        GLDrawCall _draw_7464d593;
+        GLDrawCall _draw;
 
         void init_DrawCalls()
         {
-            this._draw_7464d593 = new GLDrawCall((GLProgram)BundleRegistry.Get(69));
+            _draw = new GLDrawCall((GLProgram)BundleRegistry.Get(69));
         }
         protected override void OnDraw()
         {
@@ -111,22 +111,22 @@ namespace Everythingspawner
             {
                 // Tells the shader whether a texture is set, so untextured cubes still draw with a
                 // null sampler.
-                this._draw_7464d593.Const(0, cubeTex == null ? false : true);
-                this._draw_7464d593.Use();
-                this._draw_7464d593.Attrib(1, batches[i].Positions.DataType, batches[i].Positions.VertexBuffer, batches[i].Positions.StrideInBytes, 0);
-                this._draw_7464d593.Attrib(2, batches[i].Attrib0Buffer.DataType, batches[i].Attrib0Buffer.VertexBuffer, batches[i].Attrib0Buffer.StrideInBytes, 0);
-                this._draw_7464d593.Attrib(3, batches[i].Attrib1Buffer.DataType, batches[i].Attrib1Buffer.VertexBuffer, batches[i].Attrib1Buffer.StrideInBytes, 0);
-                this._draw_7464d593.Attrib(4, batches[i].TexCoord0s.DataType, batches[i].TexCoord0s.VertexBuffer, batches[i].TexCoord0s.StrideInBytes, 0);
-                this._draw_7464d593.Attrib(5, batches[i].Normals.DataType, batches[i].Normals.VertexBuffer, batches[i].Normals.StrideInBytes, 0);
-                this._draw_7464d593.Uniform(6, Context.Camera.Transform.AbsolutePosition);
+                _draw.Const(0, cubeTex == null ? false : true);
+                _draw.Use();
+                _draw.Attrib(1, batches[i].Positions.DataType, batches[i].Positions.VertexBuffer, batches[i].Positions.StrideInBytes, 0);
+                _draw.Attrib(2, batches[i].Attrib0Buffer.DataType, batches[i].Attrib0Buffer.VertexBuffer, batches[i].Attrib0Buffer.StrideInBytes, 0);
+                _draw.Attrib(3, batches[i].Attrib1Buffer.DataType, batches[i].Attrib1Buffer.VertexBuffer, batches[i].Attrib1Buffer.StrideInBytes, 0);
+                _draw.Attrib(4, batches[i].TexCoord0s.DataType, batches[i].TexCoord0s.VertexBuffer, batches[i].TexCoord0s.StrideInBytes, 0);
+                _draw.Attrib(5, batches[i].Normals.DataType, batches[i].Normals.VertexBuffer, batches[i].Normals.StrideInBytes, 0);
+                _draw.Uniform(6, Context.Camera.Transform.AbsolutePosition);
                 // Multiplying by identity leaves the view-projection unchanged; cube vertices are
                 // already in world space.
-                this._draw_7464d593.Uniform(7, Matrix.Mul(Float4x4.Identity, Context.Camera.Frustum.ViewProjection));
-                this._draw_7464d593.Uniform(8, Matrix.Transpose(Matrix.Invert(Float4x4.Identity)));
+                _draw.Uniform(7, Matrix.Mul(Float4x4.Identity, Context.Camera.Frustum.ViewProjection));
+                _draw.Uniform(8, Matrix.Transpose(Matrix.Invert(Float4x4.Identity)));
 
-                this._draw_7464d593.Sampler(9, cubeTex);
+                _draw.Sampler(9, cubeTex);
 
-                this._draw_7464d593.Draw(batches[i].VertexCount, batches[i].Indices.DataType, batches[i].Indices.IndexBuffer);
+                _draw.Draw(batches[i].VertexCount, batches[i].Indices.DataType, batches[i].Indices.IndexBuffer);
             }
         }
 

@@ -23,7 +23,7 @@ namespace Everythingspawner
 			new Float3(40f, 52f, 20f), new Float3(30f, 51f, 20f),
 			new Float3(40f, 47f, 19f), new Float3(41f, 45f, 25f) };
 
-		Float3[] beizerPoints;
+		Float3[] bezierPoints;
 		Float3[] points = new Float3[0];
 		float[] lenLookup;
 		Batch[] batches;
@@ -132,20 +132,20 @@ namespace Everythingspawner
 		// segments. A point count not of the form 3n + 1 leaves the trailing points unused.
 		int count = (startPoints.Length - 1) / 3;
 		int len = count* 4;
-		beizerPoints= new Float3[len];
+		bezierPoints= new Float3[len];
 
 		for (int i = 0; i < count; i++)
 		{
-			// Copies the shared end point into both segments, so each segment in beizerPoints owns
+			// Copies the shared end point into both segments, so each segment in bezierPoints owns
 			// four consecutive entries and can be indexed as segment * 4.
-			beizerPoints[i * 4] = startPoints[i * 3];
-			beizerPoints[i * 4 + 1] = startPoints[i * 3 + 1];
-			beizerPoints[i * 4 + 2] = startPoints[i * 3 + 2];
-			beizerPoints[i * 4 + 3] = startPoints[i * 3 + 3];
+			bezierPoints[i * 4] = startPoints[i * 3];
+			bezierPoints[i * 4 + 1] = startPoints[i * 3 + 1];
+			bezierPoints[i * 4 + 2] = startPoints[i * 3 + 2];
+			bezierPoints[i * 4 + 3] = startPoints[i * 3 + 3];
 
 		}
 
-		int totalLoop = beizerPoints.Length / 4;
+		int totalLoop = bezierPoints.Length / 4;
 		points = new Float3[totalLoop * sampleRate];
 		int index = 0;
 		lenLookup = new float[totalLoop ];
@@ -158,7 +158,7 @@ namespace Everythingspawner
 			// Samples each segment at t = j / sampleRate for j from 0 to sampleRate - 1, so t
 			// never reaches 1. With sampleRate 15 the last sample is t = 14/15, and the segment's
 			// end point comes only from the next segment's t = 0.
-			points[i * sampleRate + j] = CalculateBezierPoint((float)j / (float)sampleRate, beizerPoints[i * 4], beizerPoints[i * 4 + 1], beizerPoints[i * 4 + 2], beizerPoints[i * 4 + 3]);
+			points[i * sampleRate + j] = CalculateBezierPoint((float)j / (float)sampleRate, bezierPoints[i * 4], bezierPoints[i * 4 + 1], bezierPoints[i * 4 + 2], bezierPoints[i * 4 + 3]);
 				// Sums the chord lengths between consecutive samples of one segment, which
 				// approximates the segment's arc length. The gap from the last sample to the true
 				// end point is not counted.
@@ -167,7 +167,7 @@ namespace Everythingspawner
 			}
 
 		}
-			// Must run after beizerPoints is built, although the cube batches do not read it.
+			// Must run after bezierPoints is built, although the cube batches do not read it.
 			initCubeBatch();
 
 		}
@@ -202,25 +202,23 @@ namespace Everythingspawner
 	{
 		int cubes = 100;
 		int maxVertices = ushort.MaxValue;
-		var tmp = MeshGenerator.CreateCube(new Float3(0.0f, 0.0f, 0.0f), 0.5f);
+		var cubeMesh = MeshGenerator.CreateCube(new Float3(0.0f, 0.0f, 0.0f), 0.5f);
 
 		var rnd = new Random(1123);
 
 		// Caps each batch below ushort.MaxValue vertices, because indices are written as ushort.
-		// The batch index offset tmp.Positions.Count * i must stay within 16 bits.
-		int cubesPerBatch = maxVertices / tmp.Positions.Count;
+		// The batch index offset cubeMesh.Positions.Count * i must stay within 16 bits.
+		int cubesPerBatch = maxVertices / cubeMesh.Positions.Count;
 		// Always adds one batch, so the last batch holds the remainder of cubes. When cubes
 		// divides evenly by cubesPerBatch, that last batch is sized for zero cubes.
 		int numBatches = cubes / cubesPerBatch + 1;
-		int batchVerts = cubesPerBatch * tmp.Positions.Count;
-		int batchIndices = cubesPerBatch * tmp.Indices.Count;
 
 		batches = new Batch[numBatches];
 
 		for (int i = 0 ; i < numBatches; ++i)
 		{
 			if (i < numBatches - 1)
-				batches[i] = new Batch(cubesPerBatch * tmp.Positions.Count, cubesPerBatch * tmp.Indices.Count, true);
+				batches[i] = new Batch(cubesPerBatch * cubeMesh.Positions.Count, cubesPerBatch * cubeMesh.Indices.Count, true);
 			else
 			{
 				// The last batch is sized for only the cubes left over after the full batches. Its
@@ -228,7 +226,7 @@ namespace Everythingspawner
 				// it.
 				int pop = cubesPerBatch * i;
 				int remain = cubes - pop;
-				batches[i] = new Batch(remain * tmp.Positions.Count, remain * tmp.Indices.Count, true);
+				batches[i] = new Batch(remain * cubeMesh.Positions.Count, remain * cubeMesh.Indices.Count, true);
 			}
 	    }
 
@@ -247,13 +245,13 @@ namespace Everythingspawner
 		    // Stores a colour index from 0 to colorScheme.Length - 1 as a float.
 		    var attrib2 = new Float4(rnd.NextInt(colorScheme.Length), 0.0f, 0.0f, 0.0f);
 
-			for (int j = 0; j < tmp.Positions.Count; ++j)
+			for (int j = 0; j < cubeMesh.Positions.Count; ++j)
 			{
-				var position = tmp.Positions.GetFloat4(j);
+				var position = cubeMesh.Positions.GetFloat4(j);
 				batches[b].Positions.Write(new Float3(position.X, position.Y, position.Z));
-				var normal = tmp.Normals.GetFloat4(j);
+				var normal = cubeMesh.Normals.GetFloat4(j);
 				batches[b].Normals.Write(new Float3(normal.X, normal.Y, normal.Z));
-				var texCoord = tmp.TexCoords.GetFloat4(j);
+				var texCoord = cubeMesh.TexCoords.GetFloat4(j);
 				batches[b].TexCoord0s.Write(new Float2(texCoord.X, texCoord.Y));
 				batches[b].Attrib0Buffer.Write(attrib0);
 				batches[b].Attrib1Buffer.Write(attrib1);
@@ -261,8 +259,8 @@ namespace Everythingspawner
 			}
 
 			// indices
-			for (int j = 0; j < tmp.Indices.Count; ++j)
-				batches[b].Indices.Write((ushort) (tmp.Indices.GetInt(j) + (tmp.Positions.Count * i)));
+			for (int j = 0; j < cubeMesh.Indices.Count; ++j)
+				batches[b].Indices.Write((ushort) (cubeMesh.Indices.GetInt(j) + (cubeMesh.Positions.Count * i)));
 		}
 
 	}
@@ -299,76 +297,76 @@ namespace Everythingspawner
 				int colorID = (int) Math.Floor(i *1000 + ColorSeed);
 				random.SetSeed(colorID);
 
-				Float3 colo = colorScheme[random.NextInt(colorScheme.Length)]*(OffsetColor+OffsetOpacity);
+				Float3 color = colorScheme[random.NextInt(colorScheme.Length)]*(OffsetColor+OffsetOpacity);
 
 				// Cubes that have not yet entered the path, or that have run past its end, are not
 				// drawn. The whole part position is the segment index, so the valid range is 0 up
 				// to the segment count.
 				if(segmentPos<0.01)
 				continue;
-				if(segmentPos>beizerPoints.Length/4)
+				if(segmentPos>bezierPoints.Length/4)
 				continue;
 
-				// At exactly pos = segment count, getBeizer clamps the index and the fractional
+				// At exactly pos = segment count, getBezier clamps the index and the fractional
 				// offset is 0. The cube is then placed at the last segment's first point, not at
 				// the path's end.
-				int currentBeizer = getBeizer(segmentPos);
+				int currentBezier = getBezier(segmentPos);
 
 				// Only the first matching pass draws. The order matters because the Lorsara
 				// passes are tested before the Uno.Scenes passes.
 				if((Context.Pass as Lorsara.CalreTec.DiffuseShininessPass) != null)
 				{
-					_draw_5b7736e9.Use();
-					_draw_5b7736e9.Attrib(0, OnDraw_Mesh_5b7736e9_5_0_9.Batches[0].Positions.DataType, OnDraw_Mesh_5b7736e9_5_0_9.Batches[0].Positions.VertexBuffer, OnDraw_Mesh_5b7736e9_5_0_9.Batches[0].Positions.StrideInBytes, 0);
-					_draw_5b7736e9.Uniform(1, CubeSize);
-					_draw_5b7736e9.Uniform(2, Quaternion.RotationAxis(Vector.Normalize( rotVec), a+radius*4));
-					_draw_5b7736e9.Uniform(3, CalculateBezierPoint(getBeizerOffset(segmentPos), beizerPoints[currentBeizer*4], beizerPoints[currentBeizer*4+ 1], beizerPoints[currentBeizer*4+ 2], beizerPoints[currentBeizer*4 + 3]));
-					_draw_5b7736e9.Uniform(4, (randomDir- new Float3(0.5f))*0.2f);
-					_draw_5b7736e9.Uniform(5, new Float4(colo, OnDraw_PixelColor_5b7736e9_15_5_7));
+					_diffuseShininessDraw.Use();
+					_diffuseShininessDraw.Attrib(0, _cubeMesh.Batches[0].Positions.DataType, _cubeMesh.Batches[0].Positions.VertexBuffer, _cubeMesh.Batches[0].Positions.StrideInBytes, 0);
+					_diffuseShininessDraw.Uniform(1, CubeSize);
+					_diffuseShininessDraw.Uniform(2, Quaternion.RotationAxis(Vector.Normalize( rotVec), a+radius*4));
+					_diffuseShininessDraw.Uniform(3, CalculateBezierPoint(getBezierOffset(segmentPos), bezierPoints[currentBezier*4], bezierPoints[currentBezier*4+ 1], bezierPoints[currentBezier*4+ 2], bezierPoints[currentBezier*4 + 3]));
+					_diffuseShininessDraw.Uniform(4, (randomDir- new Float3(0.5f))*0.2f);
+					_diffuseShininessDraw.Uniform(5, new Float4(color, _packedShininess));
 					// The scaling matrix comes first in Matrix.Mul, so the 10x scaling is applied
 					// to the model before the view-projection transform.
-					_draw_5b7736e9.Uniform(6, ((Matrix.Mul(OnDraw_ScalingMatrix_5b7736e9_2_43_8, Context.Camera.Frustum.ViewProjection))));
-					_draw_5b7736e9.Draw(OnDraw_Mesh_5b7736e9_5_0_9 .Batches[0].VertexCount,  OnDraw_Mesh_5b7736e9_5_0_9 .Batches[0].Indices.DataType, OnDraw_Mesh_5b7736e9_5_0_9 .Batches[0].Indices.IndexBuffer);
+					_diffuseShininessDraw.Uniform(6, Matrix.Mul(_scalingMatrix, Context.Camera.Frustum.ViewProjection));
+					_diffuseShininessDraw.Draw(_cubeMesh.Batches[0].VertexCount,  _cubeMesh.Batches[0].Indices.DataType, _cubeMesh.Batches[0].Indices.IndexBuffer);
 
 
 				}
 				else if((Context.Pass as Lorsara.CalreTec.NormalDepthPass) != null)
 				{
-					_draw_985c281a.Use();
-					_draw_985c281a.Attrib(0, OnDraw_Mesh_5b7736e9_5_0_9.Batches[0].Positions.DataType, OnDraw_Mesh_5b7736e9_5_0_9.Batches[0].Positions.VertexBuffer, OnDraw_Mesh_5b7736e9_5_0_9.Batches[0].Positions.StrideInBytes, 0);
-					_draw_985c281a.Attrib(1, OnDraw_Mesh_5b7736e9_5_0_9.Batches[0].Normals.DataType, OnDraw_Mesh_5b7736e9_5_0_9.Batches[0].Normals.VertexBuffer, OnDraw_Mesh_5b7736e9_5_0_9.Batches[0].Normals.StrideInBytes, 0);
-					_draw_985c281a.Uniform(2, CubeSize);
-					_draw_985c281a.Uniform(3, Quaternion.RotationAxis(Vector.Normalize( rotVec), a+radius*4));
-					_draw_985c281a.Uniform(4, CalculateBezierPoint(getBeizerOffset(segmentPos), beizerPoints[currentBeizer*4], beizerPoints[currentBeizer*4+ 1], beizerPoints[currentBeizer*4+ 2], beizerPoints[currentBeizer*4 + 3]));
-					_draw_985c281a.Uniform(5, (randomDir- new Float3(0.5f))*0.2f);
+					_normalDepthDraw.Use();
+					_normalDepthDraw.Attrib(0, _cubeMesh.Batches[0].Positions.DataType, _cubeMesh.Batches[0].Positions.VertexBuffer, _cubeMesh.Batches[0].Positions.StrideInBytes, 0);
+					_normalDepthDraw.Attrib(1, _cubeMesh.Batches[0].Normals.DataType, _cubeMesh.Batches[0].Normals.VertexBuffer, _cubeMesh.Batches[0].Normals.StrideInBytes, 0);
+					_normalDepthDraw.Uniform(2, CubeSize);
+					_normalDepthDraw.Uniform(3, Quaternion.RotationAxis(Vector.Normalize( rotVec), a+radius*4));
+					_normalDepthDraw.Uniform(4, CalculateBezierPoint(getBezierOffset(segmentPos), bezierPoints[currentBezier*4], bezierPoints[currentBezier*4+ 1], bezierPoints[currentBezier*4+ 2], bezierPoints[currentBezier*4 + 3]));
+					_normalDepthDraw.Uniform(5, (randomDir- new Float3(0.5f))*0.2f);
 					var viewRow0 = Context.Camera.Frustum.View[0];
 					var viewRow1 = Context.Camera.Frustum.View[1];
 					var viewRow2 = Context.Camera.Frustum.View[2];
 					// Only the upper 3x3 block of the view matrix is passed, so the normals are
 					// rotated without the translation.
-					_draw_985c281a.Uniform(6, new Float3x3(new Float3(viewRow0.X, viewRow0.Y, viewRow0.Z), new Float3(viewRow1.X, viewRow1.Y, viewRow1.Z), new Float3(viewRow2.X, viewRow2.Y, viewRow2.Z)));
-					_draw_985c281a.Uniform(7, Context.Camera.Frustum.ZNear);
+					_normalDepthDraw.Uniform(6, new Float3x3(new Float3(viewRow0.X, viewRow0.Y, viewRow0.Z), new Float3(viewRow1.X, viewRow1.Y, viewRow1.Z), new Float3(viewRow2.X, viewRow2.Y, viewRow2.Z)));
+					_normalDepthDraw.Uniform(7, Context.Camera.Frustum.ZNear);
 					// Passes the depth range (far minus near) rather than the far plane itself.
-					_draw_985c281a.Uniform(8, Context.Camera.Frustum.ZFar - Context.Camera.Frustum.ZNear);
-					_draw_985c281a.Uniform(9, ((Matrix.Mul(OnDraw_ScalingMatrix_5b7736e9_2_43_8, Context.Camera.Frustum.ViewProjection))));
-					_draw_985c281a.Uniform(10, ((Matrix.Mul(OnDraw_ScalingMatrix_5b7736e9_2_43_8, Context.Camera.Frustum.View))));
-					_draw_985c281a.Uniform(11, OnDraw_WorldInverseTranspose_985c281a_2_49_14);
-					_draw_985c281a.Draw(OnDraw_Mesh_5b7736e9_5_0_9 .Batches[0].VertexCount,  OnDraw_Mesh_5b7736e9_5_0_9 .Batches[0].Indices.DataType, OnDraw_Mesh_5b7736e9_5_0_9 .Batches[0].Indices.IndexBuffer);
+					_normalDepthDraw.Uniform(8, Context.Camera.Frustum.ZFar - Context.Camera.Frustum.ZNear);
+					_normalDepthDraw.Uniform(9, Matrix.Mul(_scalingMatrix, Context.Camera.Frustum.ViewProjection));
+					_normalDepthDraw.Uniform(10, Matrix.Mul(_scalingMatrix, Context.Camera.Frustum.View));
+					_normalDepthDraw.Uniform(11, _worldInverseTranspose);
+					_normalDepthDraw.Draw(_cubeMesh.Batches[0].VertexCount,  _cubeMesh.Batches[0].Indices.DataType, _cubeMesh.Batches[0].Indices.IndexBuffer);
 
 				}
 				else if((Context.Pass as Lorsara.CalreTec.DepthPass) != null)
 				{
-					_draw_4aa346df.Use();
-					_draw_4aa346df.Attrib(0, OnDraw_Mesh_5b7736e9_5_0_9.Batches[0].Positions.DataType, OnDraw_Mesh_5b7736e9_5_0_9.Batches[0].Positions.VertexBuffer, OnDraw_Mesh_5b7736e9_5_0_9.Batches[0].Positions.StrideInBytes, 0);
-					_draw_4aa346df.Uniform(1, CubeSize);
-					_draw_4aa346df.Uniform(2, Quaternion.RotationAxis(Vector.Normalize( rotVec), a+radius*4));
-					_draw_4aa346df.Uniform(3, CalculateBezierPoint(getBeizerOffset(segmentPos), beizerPoints[currentBeizer*4], beizerPoints[currentBeizer*4+ 1], beizerPoints[currentBeizer*4+ 2], beizerPoints[currentBeizer*4 + 3]));
-					_draw_4aa346df.Uniform(4, (randomDir- new Float3(0.5f))*0.2f);
-					_draw_4aa346df.Uniform(5, Context.Camera.Frustum.ZNear);
-					_draw_4aa346df.Uniform(6, Context.Camera.Frustum.ZFar - Context.Camera.Frustum.ZNear);
-					_draw_4aa346df.Uniform(7, ((Matrix.Mul(OnDraw_ScalingMatrix_5b7736e9_2_43_8, Context.Camera.Frustum.ViewProjection))));
-					_draw_4aa346df.Uniform(8, ((Matrix.Mul(OnDraw_ScalingMatrix_5b7736e9_2_43_8, Context.Camera.Frustum.View))));
-					_draw_4aa346df.Draw(OnDraw_Mesh_5b7736e9_5_0_9 .Batches[0].VertexCount,  OnDraw_Mesh_5b7736e9_5_0_9 .Batches[0].Indices.DataType, OnDraw_Mesh_5b7736e9_5_0_9 .Batches[0].Indices.IndexBuffer);
+					_depthDraw.Use();
+					_depthDraw.Attrib(0, _cubeMesh.Batches[0].Positions.DataType, _cubeMesh.Batches[0].Positions.VertexBuffer, _cubeMesh.Batches[0].Positions.StrideInBytes, 0);
+					_depthDraw.Uniform(1, CubeSize);
+					_depthDraw.Uniform(2, Quaternion.RotationAxis(Vector.Normalize( rotVec), a+radius*4));
+					_depthDraw.Uniform(3, CalculateBezierPoint(getBezierOffset(segmentPos), bezierPoints[currentBezier*4], bezierPoints[currentBezier*4+ 1], bezierPoints[currentBezier*4+ 2], bezierPoints[currentBezier*4 + 3]));
+					_depthDraw.Uniform(4, (randomDir- new Float3(0.5f))*0.2f);
+					_depthDraw.Uniform(5, Context.Camera.Frustum.ZNear);
+					_depthDraw.Uniform(6, Context.Camera.Frustum.ZFar - Context.Camera.Frustum.ZNear);
+					_depthDraw.Uniform(7, Matrix.Mul(_scalingMatrix, Context.Camera.Frustum.ViewProjection));
+					_depthDraw.Uniform(8, Matrix.Mul(_scalingMatrix, Context.Camera.Frustum.View));
+					_depthDraw.Draw(_cubeMesh.Batches[0].VertexCount,  _cubeMesh.Batches[0].Indices.DataType, _cubeMesh.Batches[0].Indices.IndexBuffer);
 
 				}
 				else if((Context.Pass as Lorsara.CalreTec.EmissivePass) != null)
@@ -379,46 +377,46 @@ namespace Everythingspawner
 				{
 					// Colour writes are turned off so this pass fills only depth, and turned back
 					// on after the draw for the DefaultPass branch, which uses the same draw call.
-					_draw_7d1f16fd.WriteRed = false;
-					_draw_7d1f16fd.WriteGreen = false;
-					_draw_7d1f16fd.WriteBlue = false;
-					_draw_7d1f16fd.WriteAlpha = false;
+					_defaultDraw.WriteRed = false;
+					_defaultDraw.WriteGreen = false;
+					_defaultDraw.WriteBlue = false;
+					_defaultDraw.WriteAlpha = false;
 
-					_draw_7d1f16fd.Use();
-					_draw_7d1f16fd.Attrib(0, OnDraw_Mesh_5b7736e9_5_0_9.Batches[0].Positions.DataType, OnDraw_Mesh_5b7736e9_5_0_9.Batches[0].Positions.VertexBuffer, OnDraw_Mesh_5b7736e9_5_0_9.Batches[0].Positions.StrideInBytes, 0);
-					_draw_7d1f16fd.Attrib(1, OnDraw_Mesh_5b7736e9_5_0_9.Batches[0].Normals.DataType, OnDraw_Mesh_5b7736e9_5_0_9.Batches[0].Normals.VertexBuffer, OnDraw_Mesh_5b7736e9_5_0_9.Batches[0].Normals.StrideInBytes, 0);
-					_draw_7d1f16fd.Uniform(2, CubeSize);
-					_draw_7d1f16fd.Uniform(3, Quaternion.RotationAxis(Vector.Normalize( rotVec), a+radius*4));
-					_draw_7d1f16fd.Uniform(4, CalculateBezierPoint(getBeizerOffset(segmentPos), beizerPoints[currentBeizer*4], beizerPoints[currentBeizer*4+ 1], beizerPoints[currentBeizer*4+ 2], beizerPoints[currentBeizer*4 + 3]));
-					_draw_7d1f16fd.Uniform(5, (randomDir- new Float3(0.5f))*0.2f);
-					_draw_7d1f16fd.Uniform(6, colo);
-					_draw_7d1f16fd.Uniform(7, colo * new Float3(0.5f));		
-					_draw_7d1f16fd.Uniform(8, ((Context.Camera.Transform.AbsolutePosition)));
-					_draw_7d1f16fd.Uniform(9, ((Matrix.Mul(OnDraw_ScalingMatrix_5b7736e9_2_43_8, Context.Camera.Frustum.ViewProjection))));
-					_draw_7d1f16fd.Uniform(10, (OnDraw_ScalingMatrix_5b7736e9_2_43_8));
-					_draw_7d1f16fd.Uniform(11, OnDraw_WorldInverseTranspose_985c281a_2_49_14);
-					_draw_7d1f16fd.Draw(OnDraw_Mesh_5b7736e9_5_0_9 .Batches[0].VertexCount,  OnDraw_Mesh_5b7736e9_5_0_9 .Batches[0].Indices.DataType, OnDraw_Mesh_5b7736e9_5_0_9 .Batches[0].Indices.IndexBuffer);
-					_draw_7d1f16fd.WriteRed = true;
-					_draw_7d1f16fd.WriteGreen = true;
-					_draw_7d1f16fd.WriteBlue = true;
-					_draw_7d1f16fd.WriteAlpha = true;
+					_defaultDraw.Use();
+					_defaultDraw.Attrib(0, _cubeMesh.Batches[0].Positions.DataType, _cubeMesh.Batches[0].Positions.VertexBuffer, _cubeMesh.Batches[0].Positions.StrideInBytes, 0);
+					_defaultDraw.Attrib(1, _cubeMesh.Batches[0].Normals.DataType, _cubeMesh.Batches[0].Normals.VertexBuffer, _cubeMesh.Batches[0].Normals.StrideInBytes, 0);
+					_defaultDraw.Uniform(2, CubeSize);
+					_defaultDraw.Uniform(3, Quaternion.RotationAxis(Vector.Normalize( rotVec), a+radius*4));
+					_defaultDraw.Uniform(4, CalculateBezierPoint(getBezierOffset(segmentPos), bezierPoints[currentBezier*4], bezierPoints[currentBezier*4+ 1], bezierPoints[currentBezier*4+ 2], bezierPoints[currentBezier*4 + 3]));
+					_defaultDraw.Uniform(5, (randomDir- new Float3(0.5f))*0.2f);
+					_defaultDraw.Uniform(6, color);
+					_defaultDraw.Uniform(7, color * new Float3(0.5f));		
+					_defaultDraw.Uniform(8, Context.Camera.Transform.AbsolutePosition);
+					_defaultDraw.Uniform(9, Matrix.Mul(_scalingMatrix, Context.Camera.Frustum.ViewProjection));
+					_defaultDraw.Uniform(10, _scalingMatrix);
+					_defaultDraw.Uniform(11, _worldInverseTranspose);
+					_defaultDraw.Draw(_cubeMesh.Batches[0].VertexCount,  _cubeMesh.Batches[0].Indices.DataType, _cubeMesh.Batches[0].Indices.IndexBuffer);
+					_defaultDraw.WriteRed = true;
+					_defaultDraw.WriteGreen = true;
+					_defaultDraw.WriteBlue = true;
+					_defaultDraw.WriteAlpha = true;
 				}
 				else if((Context.Pass as DefaultPass) != null)
 				{
-					_draw_7d1f16fd.Use();
-					_draw_7d1f16fd.Attrib(0, OnDraw_Mesh_5b7736e9_5_0_9.Batches[0].Positions.DataType, OnDraw_Mesh_5b7736e9_5_0_9.Batches[0].Positions.VertexBuffer, OnDraw_Mesh_5b7736e9_5_0_9.Batches[0].Positions.StrideInBytes, 0);
-					_draw_7d1f16fd.Attrib(1, OnDraw_Mesh_5b7736e9_5_0_9.Batches[0].Normals.DataType, OnDraw_Mesh_5b7736e9_5_0_9.Batches[0].Normals.VertexBuffer, OnDraw_Mesh_5b7736e9_5_0_9.Batches[0].Normals.StrideInBytes, 0);
-					_draw_7d1f16fd.Uniform(2, CubeSize);
-					_draw_7d1f16fd.Uniform(3, Quaternion.RotationAxis(Vector.Normalize( rotVec), a+radius*4));
-					_draw_7d1f16fd.Uniform(4, CalculateBezierPoint(getBeizerOffset(segmentPos), beizerPoints[currentBeizer*4], beizerPoints[currentBeizer*4+ 1], beizerPoints[currentBeizer*4+ 2], beizerPoints[currentBeizer*4 + 3]));
-					_draw_7d1f16fd.Uniform(5, (randomDir- new Float3(0.5f))*0.2f);
-					_draw_7d1f16fd.Uniform(6, colo);
-					_draw_7d1f16fd.Uniform(7, colo * new Float3(0.5f));		
-					_draw_7d1f16fd.Uniform(8, ((Context.Camera.Transform.AbsolutePosition)));
-					_draw_7d1f16fd.Uniform(9, ((Matrix.Mul(OnDraw_ScalingMatrix_5b7736e9_2_43_8, Context.Camera.Frustum.ViewProjection))));
-					_draw_7d1f16fd.Uniform(10, (OnDraw_ScalingMatrix_5b7736e9_2_43_8));
-					_draw_7d1f16fd.Uniform(11, OnDraw_WorldInverseTranspose_985c281a_2_49_14);
-					_draw_7d1f16fd.Draw(OnDraw_Mesh_5b7736e9_5_0_9 .Batches[0].VertexCount,  OnDraw_Mesh_5b7736e9_5_0_9 .Batches[0].Indices.DataType, OnDraw_Mesh_5b7736e9_5_0_9 .Batches[0].Indices.IndexBuffer);
+					_defaultDraw.Use();
+					_defaultDraw.Attrib(0, _cubeMesh.Batches[0].Positions.DataType, _cubeMesh.Batches[0].Positions.VertexBuffer, _cubeMesh.Batches[0].Positions.StrideInBytes, 0);
+					_defaultDraw.Attrib(1, _cubeMesh.Batches[0].Normals.DataType, _cubeMesh.Batches[0].Normals.VertexBuffer, _cubeMesh.Batches[0].Normals.StrideInBytes, 0);
+					_defaultDraw.Uniform(2, CubeSize);
+					_defaultDraw.Uniform(3, Quaternion.RotationAxis(Vector.Normalize( rotVec), a+radius*4));
+					_defaultDraw.Uniform(4, CalculateBezierPoint(getBezierOffset(segmentPos), bezierPoints[currentBezier*4], bezierPoints[currentBezier*4+ 1], bezierPoints[currentBezier*4+ 2], bezierPoints[currentBezier*4 + 3]));
+					_defaultDraw.Uniform(5, (randomDir- new Float3(0.5f))*0.2f);
+					_defaultDraw.Uniform(6, color);
+					_defaultDraw.Uniform(7, color * new Float3(0.5f));		
+					_defaultDraw.Uniform(8, Context.Camera.Transform.AbsolutePosition);
+					_defaultDraw.Uniform(9, Matrix.Mul(_scalingMatrix, Context.Camera.Frustum.ViewProjection));
+					_defaultDraw.Uniform(10, _scalingMatrix);
+					_defaultDraw.Uniform(11, _worldInverseTranspose);
+					_defaultDraw.Draw(_cubeMesh.Batches[0].VertexCount,  _cubeMesh.Batches[0].Indices.DataType, _cubeMesh.Batches[0].Indices.IndexBuffer);
 				}
 
 
@@ -434,53 +432,52 @@ namespace Everythingspawner
 			return realoffset;
 		}
 
-		int getBeizer(float pos)
+		int getBezier(float pos)
 		{
 			// Clamps to the last segment index. For 16 entries that is (16 - 1) / 4 = 3.
-			return Math.Min((int) Math.Floor(pos), (beizerPoints.Length - 1) / 4);
+			return Math.Min((int) Math.Floor(pos), (bezierPoints.Length - 1) / 4);
 		}
-		float getBeizerOffset(float pos)
+		float getBezierOffset(float pos)
 		{
 			// Gives the fractional part, which is the t passed to CalculateBezierPoint within the
 			// current segment.
 			return pos - Math.Floor(pos);
 		}
 
-		float OnDraw_PixelColor_5b7736e9_15_5_7;
+		float _packedShininess;
 
-		Float4x4 OnDraw_ScalingMatrix_5b7736e9_2_43_8;
+		Float4x4 _scalingMatrix;
 
-		Float4x4 OnDraw_WorldInverseTranspose_985c281a_2_49_14;
+		Float4x4 _worldInverseTranspose;
 
-		GLDrawCall _draw_5b7736e9;
-		GLDrawCall _draw_985c281a;
-		GLDrawCall _draw_4aa346df;
-		GLDrawCall _draw_cad7f838;
-		GLDrawCall _draw_7d1f16fd;
+		GLDrawCall _diffuseShininessDraw;
+		GLDrawCall _normalDepthDraw;
+		GLDrawCall _depthDraw;
+		GLDrawCall _emissiveDraw;
+		GLDrawCall _defaultDraw;
 
 
-		Mesh OnDraw_Mesh_5b7736e9_5_0_9;
+		Mesh _cubeMesh;
 
 		void init_DrawCalls() {
 			
 
 
-			var _matrix_5b7736e9 = (Uno.Matrix.Scaling(new Float3(10f)));
+			_scalingMatrix = Uno.Matrix.Scaling(new Float3(10f));
 			// Packs two floats into one, which is sent as the w component of the colour uniform in
 			// the shading pass.
-			OnDraw_PixelColor_5b7736e9_15_5_7 = BufferPacker.PackTwoFloats(Math.Sqrt(1.0f*11.0f/60f), Math.Saturate(Vector.Length(new Float3(1f))));
-			OnDraw_ScalingMatrix_5b7736e9_2_43_8 = _matrix_5b7736e9;
-			OnDraw_Mesh_5b7736e9_5_0_9 = new Mesh(new ModelDrawable(MeshGenerator.CreateCube(new Float3(0.0f), 0.5f), null));
+			_packedShininess = BufferPacker.PackTwoFloats(Math.Sqrt(1.0f*11.0f/60f), Math.Saturate(Vector.Length(new Float3(1f))));
+			_cubeMesh = new Mesh(new ModelDrawable(MeshGenerator.CreateCube(new Float3(0.0f), 0.5f), null));
 			// The inverse-transpose of the model scaling matrix transforms normals correctly under
 			// that scaling.
-			OnDraw_WorldInverseTranspose_985c281a_2_49_14 = Matrix.Transpose(Matrix.Invert(_matrix_5b7736e9));
+			_worldInverseTranspose = Matrix.Transpose(Matrix.Invert(_scalingMatrix));
 
 			// The program ids must match the shader bundles registered for each pass.
-			_draw_5b7736e9 = new GLDrawCall((GLProgram)BundleRegistry.Get(70));
-			_draw_985c281a = new GLDrawCall((GLProgram)BundleRegistry.Get(71));
-			_draw_4aa346df = new GLDrawCall((GLProgram)BundleRegistry.Get(72));
-			_draw_cad7f838 = new GLDrawCall((GLProgram)BundleRegistry.Get(73));
-			_draw_7d1f16fd = new GLDrawCall((GLProgram)BundleRegistry.Get(74));
+			_diffuseShininessDraw = new GLDrawCall((GLProgram)BundleRegistry.Get(70));
+			_normalDepthDraw = new GLDrawCall((GLProgram)BundleRegistry.Get(71));
+			_depthDraw = new GLDrawCall((GLProgram)BundleRegistry.Get(72));
+			_emissiveDraw = new GLDrawCall((GLProgram)BundleRegistry.Get(73));
+			_defaultDraw = new GLDrawCall((GLProgram)BundleRegistry.Get(74));
 		}
 	}
 

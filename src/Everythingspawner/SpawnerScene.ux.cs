@@ -250,8 +250,6 @@ namespace EverythingSpawner
 
 		protected override void OnDraw()
 		{
-			TextStuff node = this;
-
 			// Exact float comparison: only a RadialBlur of exactly 1 enables the blur, so 0.999
 			// renders unblurred.
 			if (RadialBlur == 1 && !Debugging)
@@ -261,8 +259,8 @@ namespace EverythingSpawner
 				// The blur buffers are scaled by Resolution and truncated to int. At Resolution
 				// 0.5 a 1920x1080 viewport gives 960x540, and B and C get half that, 480x270.
 				var resolution = Uno.Scenes.Context.Viewport.Size;
-				resolution.X = (int)(resolution.X * node.Resolution);
-				resolution.Y = (int)(resolution.Y * node.Resolution);
+				resolution.X = (int)(resolution.X * Resolution);
+				resolution.Y = (int)(resolution.Y * Resolution);
 				var rawSceneFramebuffer = FramebufferPool.Lock(resolution, Format.RGBA8888,  true);
 				var blurFramebufferA = FramebufferPool.Lock(resolution, Format.RGBA8888, false);
 
@@ -283,12 +281,12 @@ namespace EverythingSpawner
 				var fbIn = rawSceneFramebuffer;
 				var fbOut = blurFramebufferA;
 
-				var radialBlurN = node.Zoom;
-				var radialBlurB = node.Blend;
+				var radialBlurN = Zoom;
+				var radialBlurB = Blend;
 
 				// Each pass takes four zoomed taps, at zoom factors 1, N, N² and N³, with weights
 				// norm, B·norm, B²·norm and B³·norm.
-				for (var i = 0; i < node.Passes; i++)
+				for (var i = 0; i < Passes; i++)
 				{
 					var radialBlurNSqr = radialBlurN * radialBlurN;
 					var radialBlurBSqr = radialBlurB * radialBlurB;
@@ -298,19 +296,19 @@ namespace EverythingSpawner
 					var norm = 1 / (1 + radialBlurB + radialBlurBSqr + radialBlurB * radialBlurBSqr);
 
 					Uno.Scenes.Context.PushRenderTarget(fbOut, true);
-					_draw_d6ed369a.DepthTestEnabled = false;
-					_draw_d6ed369a.Use();
-					_draw_d6ed369a.Attrib(0, VertexAttributeType.Float2, OnDraw_VertexData_d6ed369a_2_5_3, 8, 0);
-					_draw_d6ed369a.Uniform(1, Center);
-					_draw_d6ed369a.Uniform(2, norm);
-					_draw_d6ed369a.Uniform(3, radialBlurN);
-					_draw_d6ed369a.Uniform(4, radialBlurB * norm);
-					_draw_d6ed369a.Uniform(5, radialBlurNSqr);
-					_draw_d6ed369a.Uniform(6, radialBlurBSqr * norm);
-					_draw_d6ed369a.Uniform(7, radialBlurNSqr * radialBlurN);
-					_draw_d6ed369a.Uniform(8, radialBlurB * radialBlurBSqr * norm);
-					_draw_d6ed369a.Sampler(9, fbIn.ColorBuffer);
-					_draw_d6ed369a.Draw(6, IndexType.UShort, OnDraw_VertexData_d6ed369a_2_5_2);
+					_radialBlurDraw.DepthTestEnabled = false;
+					_radialBlurDraw.Use();
+					_radialBlurDraw.Attrib(0, VertexAttributeType.Float2, _radialBlurVertices, 8, 0);
+					_radialBlurDraw.Uniform(1, Center);
+					_radialBlurDraw.Uniform(2, norm);
+					_radialBlurDraw.Uniform(3, radialBlurN);
+					_radialBlurDraw.Uniform(4, radialBlurB * norm);
+					_radialBlurDraw.Uniform(5, radialBlurNSqr);
+					_radialBlurDraw.Uniform(6, radialBlurBSqr * norm);
+					_radialBlurDraw.Uniform(7, radialBlurNSqr * radialBlurN);
+					_radialBlurDraw.Uniform(8, radialBlurB * radialBlurBSqr * norm);
+					_radialBlurDraw.Sampler(9, fbIn.ColorBuffer);
+					_radialBlurDraw.Draw(6, IndexType.UShort, _radialBlurIndices);
 					Uno.Scenes.Context.PopRenderTarget();
 
 					// Raising N and B to the fourth power makes the next pass's taps continue
@@ -331,11 +329,11 @@ namespace EverythingSpawner
 
 				// Composites the last written buffer (fbIn after the swap) onto the outer render
 				// target, scaled by Brightness.
-				_draw_d6ed3639.Use();
-				_draw_d6ed3639.Attrib(0, VertexAttributeType.Float2, OnDraw_VertexData_d6ed3639_2_5_3, 8, 0);
-				_draw_d6ed3639.Uniform(1, node.Brightness);
-				_draw_d6ed3639.Sampler(2, fbIn.ColorBuffer);
-				_draw_d6ed3639.Draw(6, IndexType.UShort, OnDraw_VertexData_d6ed3639_2_5_2);
+				_compositeDraw.Use();
+				_compositeDraw.Attrib(0, VertexAttributeType.Float2, _compositeVertices, 8, 0);
+				_compositeDraw.Uniform(1, Brightness);
+				_compositeDraw.Sampler(2, fbIn.ColorBuffer);
+				_compositeDraw.Draw(6, IndexType.UShort, _compositeIndices);
 
 
 				// All four buffers go back to the pool every frame, including those left unused
@@ -355,14 +353,14 @@ namespace EverythingSpawner
 			// Layers at or below 0.01 alpha are skipped entirely instead of being drawn invisibly.
 			if (OverlayAlpha > 0.01f)
 			{
-				_draw_d6ed36dc.BlendEnabled = true;
-				_draw_d6ed36dc.BlendSrcRgb = BlendOperand.SrcAlpha;
-				_draw_d6ed36dc.BlendDstRgb = BlendOperand.OneMinusSrcAlpha;
-				_draw_d6ed36dc.DepthTestEnabled = false;
-				_draw_d6ed36dc.Use();
-				_draw_d6ed36dc.Attrib(0, VertexAttributeType.Float2, OnDraw_VertexData_d6ed36dc_2_5_3, 8, 0);
-				_draw_d6ed36dc.Uniform(1, new Float4(node.OverlayColor, node.OverlayAlpha));
-				_draw_d6ed36dc.Draw(6, IndexType.UShort, OnDraw_VertexData_d6ed36dc_2_5_2);
+				_overlayDraw.BlendEnabled = true;
+				_overlayDraw.BlendSrcRgb = BlendOperand.SrcAlpha;
+				_overlayDraw.BlendDstRgb = BlendOperand.OneMinusSrcAlpha;
+				_overlayDraw.DepthTestEnabled = false;
+				_overlayDraw.Use();
+				_overlayDraw.Attrib(0, VertexAttributeType.Float2, _overlayVertices, 8, 0);
+				_overlayDraw.Uniform(1, new Float4(OverlayColor, OverlayAlpha));
+				_overlayDraw.Draw(6, IndexType.UShort, _overlayIndices);
 			}
 
 
@@ -378,113 +376,113 @@ namespace EverythingSpawner
 					blendSrc = BlendOperand.SrcAlpha;
 					blendDst = BlendOperand.OneMinusSrcAlpha;
 				}
-				_draw_d6ed367b.BlendEnabled = true;
-				_draw_d6ed367b.BlendSrcRgb = blendSrc;
-				_draw_d6ed367b.BlendSrcAlpha = blendSrc;
-				_draw_d6ed367b.BlendDstRgb = blendDst;
-				_draw_d6ed367b.BlendDstAlpha = blendDst;
-				_draw_d6ed367b.DepthTestEnabled = false;
-				_draw_d6ed367b.Use();
-				_draw_d6ed367b.Attrib(0, VertexAttributeType.Float2, OnDraw_VertexData_d6ed367b_2_5_3, 8, 0);
-				_draw_d6ed367b.Uniform(1, node.OverlayCutoff);
-				_draw_d6ed367b.Uniform(2, node.CutoffAlpha);
+				_imageDraw.BlendEnabled = true;
+				_imageDraw.BlendSrcRgb = blendSrc;
+				_imageDraw.BlendSrcAlpha = blendSrc;
+				_imageDraw.BlendDstRgb = blendDst;
+				_imageDraw.BlendDstAlpha = blendDst;
+				_imageDraw.DepthTestEnabled = false;
+				_imageDraw.Use();
+				_imageDraw.Attrib(0, VertexAttributeType.Float2, _imageVertices, 8, 0);
+				_imageDraw.Uniform(1, OverlayCutoff);
+				_imageDraw.Uniform(2, CutoffAlpha);
 				// Alpha minus a flicker term. |sin(t·35.3)·cos(t·24.3)| stays in 0..1, so with
 				// Alpha 1 and Flicker 0.5 the alpha passed in swings between 0.5 and 1 with frame
 				// time.
-				_draw_d6ed367b.Uniform(3, node.Alpha - Math.Abs(Math.Sin((float)Application.Current.FrameTime * 35.3f) * Math.Cos((float)Application.Current.FrameTime * 24.3f) * node.Flicker));
-				_draw_d6ed367b.Sampler(4, textures[(int)(index)]);
-				_draw_d6ed367b.Draw(6, IndexType.UShort, OnDraw_VertexData_d6ed367b_2_5_2);
+				_imageDraw.Uniform(3, Alpha - Math.Abs(Math.Sin((float)Application.Current.FrameTime * 35.3f) * Math.Cos((float)Application.Current.FrameTime * 24.3f) * Flicker));
+				_imageDraw.Sampler(4, textures[(int)(index)]);
+				_imageDraw.Draw(6, IndexType.UShort, _imageIndices);
 			}
 			
 
 			if (NoiseAlpha > 0.01f)
 			{
-				_draw_d6ed371e.BlendEnabled = true;
-				_draw_d6ed371e.BlendSrcRgb = BlendOperand.SrcAlpha;
-				_draw_d6ed371e.BlendDstRgb = BlendOperand.OneMinusSrcAlpha;
-				_draw_d6ed371e.DepthTestEnabled = false;
-				_draw_d6ed371e.Use();
-				_draw_d6ed371e.Attrib(0, VertexAttributeType.Float2, OnDraw_VertexData_d6ed371e_2_5_3, 8, 0);
+				_noiseDraw.BlendEnabled = true;
+				_noiseDraw.BlendSrcRgb = BlendOperand.SrcAlpha;
+				_noiseDraw.BlendDstRgb = BlendOperand.OneMinusSrcAlpha;
+				_noiseDraw.DepthTestEnabled = false;
+				_noiseDraw.Use();
+				_noiseDraw.Attrib(0, VertexAttributeType.Float2, _noiseVertices, 8, 0);
 				// The noise offset moves at different rates per axis, (9, 7) times AnimTime, so
 				// the pattern drifts diagonally and does not repeat along one line.
-				_draw_d6ed371e.Uniform(1, AnimTime * new Float2(9, 7));
-				_draw_d6ed371e.Uniform(2, node.NoiseAlpha);
-				_draw_d6ed371e.Sampler(3, noise);
-				_draw_d6ed371e.Draw(6, IndexType.UShort, OnDraw_VertexData_d6ed371e_2_5_2);
+				_noiseDraw.Uniform(1, AnimTime * new Float2(9, 7));
+				_noiseDraw.Uniform(2, NoiseAlpha);
+				_noiseDraw.Sampler(3, noise);
+				_noiseDraw.Draw(6, IndexType.UShort, _noiseIndices);
 			}
 
 			// The threshold is lower than the other layers' because the value is multiplied by 10
 			// below. SnowAlpha 0.05 reaches the shader as 0.5.
 			if (SnowAlpha > 0.0001f)
 			{
-				_draw_d6ed36bd.BlendEnabled = true;
-				_draw_d6ed36bd.BlendSrcRgb = BlendOperand.SrcAlpha;
-				_draw_d6ed36bd.BlendDstRgb = BlendOperand.OneMinusSrcAlpha;
-				_draw_d6ed36bd.DepthTestEnabled = false;
-				_draw_d6ed36bd.Use();
-				_draw_d6ed36bd.Attrib(0, VertexAttributeType.Float2, OnDraw_VertexData_d6ed36bd_2_5_3, 8, 0);
+				_snowDraw.BlendEnabled = true;
+				_snowDraw.BlendSrcRgb = BlendOperand.SrcAlpha;
+				_snowDraw.BlendDstRgb = BlendOperand.OneMinusSrcAlpha;
+				_snowDraw.DepthTestEnabled = false;
+				_snowDraw.Use();
+				_snowDraw.Attrib(0, VertexAttributeType.Float2, _snowVertices, 8, 0);
 				// Snow is tinted with the first overlay's colour, so changing OverlayColor also
 				// recolours the snow.
-				_draw_d6ed36bd.Uniform(1, node.OverlayColor);
-				_draw_d6ed36bd.Uniform(2, node.SnowAlpha * 10);
-				_draw_d6ed36bd.Sampler(3, vignette_snow);
-				_draw_d6ed36bd.Draw(6, IndexType.UShort, OnDraw_VertexData_d6ed36bd_2_5_2);
+				_snowDraw.Uniform(1, OverlayColor);
+				_snowDraw.Uniform(2, SnowAlpha * 10);
+				_snowDraw.Sampler(3, vignette_snow);
+				_snowDraw.Draw(6, IndexType.UShort, _snowIndices);
 			}
 
 			if (OverlayOverlayAlpha > 0.01f)
 			{
 				// Reuses the first overlay's draw call with its own quad buffers, so blend state
 				// is set again here instead of relying on the earlier block.
-				_draw_d6ed36dc.BlendEnabled = true;
-				_draw_d6ed36dc.BlendSrcRgb = BlendOperand.SrcAlpha;
-				_draw_d6ed36dc.BlendDstRgb = BlendOperand.OneMinusSrcAlpha;
-				_draw_d6ed36dc.DepthTestEnabled = false;
-				_draw_d6ed36dc.Use();
-				_draw_d6ed36dc.Attrib(0, VertexAttributeType.Float2, OnDraw_VertexData_d6ed3760_2_5_3, 8, 0);
-				_draw_d6ed36dc.Uniform(1, new Float4(node.OverlayOverlayColor, node.OverlayOverlayAlpha));
-				_draw_d6ed36dc.Draw(6, IndexType.UShort, OnDraw_VertexData_d6ed3760_2_5_2);
+				_overlayDraw.BlendEnabled = true;
+				_overlayDraw.BlendSrcRgb = BlendOperand.SrcAlpha;
+				_overlayDraw.BlendDstRgb = BlendOperand.OneMinusSrcAlpha;
+				_overlayDraw.DepthTestEnabled = false;
+				_overlayDraw.Use();
+				_overlayDraw.Attrib(0, VertexAttributeType.Float2, _lastOverlayVertices, 8, 0);
+				_overlayDraw.Uniform(1, new Float4(OverlayOverlayColor, OverlayOverlayAlpha));
+				_overlayDraw.Draw(6, IndexType.UShort, _lastOverlayIndices);
 			}
 
 
 			if (Vignette) 
 			{
-				_draw_d6ed36ff.BlendEnabled = true;
+				_vignetteDraw.BlendEnabled = true;
 				// Multiplicative blend: the result is destination × vignette colour. White leaves
 				// pixels unchanged and darker texels darken them. It is drawn last, so it darkens
 				// every layer above.
-				_draw_d6ed36ff.BlendSrcRgb = BlendOperand.Zero;
-				_draw_d6ed36ff.BlendDstRgb = BlendOperand.SrcColor;
-				_draw_d6ed36ff.DepthTestEnabled = false;
-				_draw_d6ed36ff.Use();
-				_draw_d6ed36ff.Attrib(0, VertexAttributeType.Float2, OnDraw_VertexData_d6ed36ff_2_5_3, 8, 0);
-				_draw_d6ed36ff.Sampler(1, vignette);
-				_draw_d6ed36ff.Draw(6, IndexType.UShort, OnDraw_VertexData_d6ed36ff_2_5_2);
+				_vignetteDraw.BlendSrcRgb = BlendOperand.Zero;
+				_vignetteDraw.BlendDstRgb = BlendOperand.SrcColor;
+				_vignetteDraw.DepthTestEnabled = false;
+				_vignetteDraw.Use();
+				_vignetteDraw.Attrib(0, VertexAttributeType.Float2, _vignetteVertices, 8, 0);
+				_vignetteDraw.Sampler(1, vignette);
+				_vignetteDraw.Draw(6, IndexType.UShort, _vignetteIndices);
 			}
 
 		}
-		Uno.Graphics.IndexBuffer OnDraw_VertexData_d6ed369a_2_5_2;
-		Uno.Graphics.VertexBuffer OnDraw_VertexData_d6ed369a_2_5_3;
-		Uno.Graphics.IndexBuffer OnDraw_VertexData_d6ed3639_2_5_2;
-		Uno.Graphics.VertexBuffer OnDraw_VertexData_d6ed3639_2_5_3;
-		Uno.Graphics.IndexBuffer OnDraw_VertexData_d6ed36dc_2_5_2;
-		Uno.Graphics.VertexBuffer OnDraw_VertexData_d6ed36dc_2_5_3;
-		Uno.Graphics.IndexBuffer OnDraw_VertexData_d6ed367b_2_5_2;
-		Uno.Graphics.VertexBuffer OnDraw_VertexData_d6ed367b_2_5_3;
-		Uno.Graphics.IndexBuffer OnDraw_VertexData_d6ed371e_2_5_2;
-		Uno.Graphics.VertexBuffer OnDraw_VertexData_d6ed371e_2_5_3;
-		Uno.Graphics.IndexBuffer OnDraw_VertexData_d6ed36bd_2_5_2;
-		Uno.Graphics.VertexBuffer OnDraw_VertexData_d6ed36bd_2_5_3;
-		Uno.Graphics.IndexBuffer OnDraw_VertexData_d6ed3760_2_5_2;
-		Uno.Graphics.VertexBuffer OnDraw_VertexData_d6ed3760_2_5_3;
-		Uno.Graphics.IndexBuffer OnDraw_VertexData_d6ed36ff_2_5_2;
-		Uno.Graphics.VertexBuffer OnDraw_VertexData_d6ed36ff_2_5_3;
-		Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall _draw_d6ed369a;
-		Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall _draw_d6ed3639;
-		Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall _draw_d6ed36dc;
-		Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall _draw_d6ed367b;
-		Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall _draw_d6ed371e;
-		Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall _draw_d6ed36bd;
-		Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall _draw_d6ed36ff;
+		Uno.Graphics.IndexBuffer _radialBlurIndices;
+		Uno.Graphics.VertexBuffer _radialBlurVertices;
+		Uno.Graphics.IndexBuffer _compositeIndices;
+		Uno.Graphics.VertexBuffer _compositeVertices;
+		Uno.Graphics.IndexBuffer _overlayIndices;
+		Uno.Graphics.VertexBuffer _overlayVertices;
+		Uno.Graphics.IndexBuffer _imageIndices;
+		Uno.Graphics.VertexBuffer _imageVertices;
+		Uno.Graphics.IndexBuffer _noiseIndices;
+		Uno.Graphics.VertexBuffer _noiseVertices;
+		Uno.Graphics.IndexBuffer _snowIndices;
+		Uno.Graphics.VertexBuffer _snowVertices;
+		Uno.Graphics.IndexBuffer _lastOverlayIndices;
+		Uno.Graphics.VertexBuffer _lastOverlayVertices;
+		Uno.Graphics.IndexBuffer _vignetteIndices;
+		Uno.Graphics.VertexBuffer _vignetteVertices;
+		Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall _radialBlurDraw;
+		Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall _compositeDraw;
+		Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall _overlayDraw;
+		Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall _imageDraw;
+		Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall _noiseDraw;
+		Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall _snowDraw;
+		Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall _vignetteDraw;
 		void init_DrawCalls()
 		{
 			// Unit quad from (0,0) to (1,1), drawn as two triangles (0,1,2) and (2,3,0). Every
@@ -498,29 +496,29 @@ namespace EverythingSpawner
 			new ushort[]
 			{ 0, 1, 2, 2, 3, 0}
 			;
-			OnDraw_VertexData_d6ed369a_2_5_2 = new Uno.Graphics.IndexBuffer( Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(quadIndices), Uno.Graphics.BufferUsage.Immutable );
-			OnDraw_VertexData_d6ed369a_2_5_3 = new Uno.Graphics.VertexBuffer( Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(quadVertices), Uno.Graphics.BufferUsage.Immutable );
-			OnDraw_VertexData_d6ed3639_2_5_2 = new Uno.Graphics.IndexBuffer( Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(quadIndices), Uno.Graphics.BufferUsage.Immutable );
-			OnDraw_VertexData_d6ed3639_2_5_3 = new Uno.Graphics.VertexBuffer( Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(quadVertices), Uno.Graphics.BufferUsage.Immutable );
-			OnDraw_VertexData_d6ed36dc_2_5_2 = new Uno.Graphics.IndexBuffer( Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(quadIndices), Uno.Graphics.BufferUsage.Immutable );
-			OnDraw_VertexData_d6ed36dc_2_5_3 = new Uno.Graphics.VertexBuffer( Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(quadVertices), Uno.Graphics.BufferUsage.Immutable );
-			OnDraw_VertexData_d6ed367b_2_5_2 = new Uno.Graphics.IndexBuffer( Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(quadIndices), Uno.Graphics.BufferUsage.Immutable );
-			OnDraw_VertexData_d6ed367b_2_5_3 = new Uno.Graphics.VertexBuffer( Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(quadVertices), Uno.Graphics.BufferUsage.Immutable );
-			OnDraw_VertexData_d6ed371e_2_5_2 = new Uno.Graphics.IndexBuffer( Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(quadIndices), Uno.Graphics.BufferUsage.Immutable );
-			OnDraw_VertexData_d6ed371e_2_5_3 = new Uno.Graphics.VertexBuffer( Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(quadVertices), Uno.Graphics.BufferUsage.Immutable );
-			OnDraw_VertexData_d6ed36bd_2_5_2 = new Uno.Graphics.IndexBuffer( Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(quadIndices), Uno.Graphics.BufferUsage.Immutable );
-			OnDraw_VertexData_d6ed36bd_2_5_3 = new Uno.Graphics.VertexBuffer( Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(quadVertices), Uno.Graphics.BufferUsage.Immutable );
-			OnDraw_VertexData_d6ed3760_2_5_2 = new Uno.Graphics.IndexBuffer( Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(quadIndices), Uno.Graphics.BufferUsage.Immutable );
-			OnDraw_VertexData_d6ed3760_2_5_3 = new Uno.Graphics.VertexBuffer( Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(quadVertices), Uno.Graphics.BufferUsage.Immutable );
-			OnDraw_VertexData_d6ed36ff_2_5_2 = new Uno.Graphics.IndexBuffer( Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(quadIndices), Uno.Graphics.BufferUsage.Immutable );
-			OnDraw_VertexData_d6ed36ff_2_5_3 = new Uno.Graphics.VertexBuffer( Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(quadVertices), Uno.Graphics.BufferUsage.Immutable );
-			_draw_d6ed369a = new Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall((Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLProgram) Uno.Runtime.Implementation.Internal.BundleRegistry.Get(90));
-			_draw_d6ed3639 = new Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall((Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLProgram) Uno.Runtime.Implementation.Internal.BundleRegistry.Get(91));
-			_draw_d6ed36dc = new Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall((Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLProgram) Uno.Runtime.Implementation.Internal.BundleRegistry.Get(92));
-			_draw_d6ed367b = new Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall((Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLProgram) Uno.Runtime.Implementation.Internal.BundleRegistry.Get(93));
-			_draw_d6ed371e = new Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall((Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLProgram) Uno.Runtime.Implementation.Internal.BundleRegistry.Get(94));
-			_draw_d6ed36bd = new Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall((Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLProgram) Uno.Runtime.Implementation.Internal.BundleRegistry.Get(95));
-			_draw_d6ed36ff = new Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall((Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLProgram) Uno.Runtime.Implementation.Internal.BundleRegistry.Get(96));
+			_radialBlurIndices = new Uno.Graphics.IndexBuffer( Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(quadIndices), Uno.Graphics.BufferUsage.Immutable );
+			_radialBlurVertices = new Uno.Graphics.VertexBuffer( Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(quadVertices), Uno.Graphics.BufferUsage.Immutable );
+			_compositeIndices = new Uno.Graphics.IndexBuffer( Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(quadIndices), Uno.Graphics.BufferUsage.Immutable );
+			_compositeVertices = new Uno.Graphics.VertexBuffer( Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(quadVertices), Uno.Graphics.BufferUsage.Immutable );
+			_overlayIndices = new Uno.Graphics.IndexBuffer( Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(quadIndices), Uno.Graphics.BufferUsage.Immutable );
+			_overlayVertices = new Uno.Graphics.VertexBuffer( Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(quadVertices), Uno.Graphics.BufferUsage.Immutable );
+			_imageIndices = new Uno.Graphics.IndexBuffer( Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(quadIndices), Uno.Graphics.BufferUsage.Immutable );
+			_imageVertices = new Uno.Graphics.VertexBuffer( Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(quadVertices), Uno.Graphics.BufferUsage.Immutable );
+			_noiseIndices = new Uno.Graphics.IndexBuffer( Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(quadIndices), Uno.Graphics.BufferUsage.Immutable );
+			_noiseVertices = new Uno.Graphics.VertexBuffer( Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(quadVertices), Uno.Graphics.BufferUsage.Immutable );
+			_snowIndices = new Uno.Graphics.IndexBuffer( Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(quadIndices), Uno.Graphics.BufferUsage.Immutable );
+			_snowVertices = new Uno.Graphics.VertexBuffer( Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(quadVertices), Uno.Graphics.BufferUsage.Immutable );
+			_lastOverlayIndices = new Uno.Graphics.IndexBuffer( Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(quadIndices), Uno.Graphics.BufferUsage.Immutable );
+			_lastOverlayVertices = new Uno.Graphics.VertexBuffer( Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(quadVertices), Uno.Graphics.BufferUsage.Immutable );
+			_vignetteIndices = new Uno.Graphics.IndexBuffer( Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(quadIndices), Uno.Graphics.BufferUsage.Immutable );
+			_vignetteVertices = new Uno.Graphics.VertexBuffer( Uno.Runtime.Implementation.Internal.BufferConverters.ToBuffer(quadVertices), Uno.Graphics.BufferUsage.Immutable );
+			_radialBlurDraw = new Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall((Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLProgram) Uno.Runtime.Implementation.Internal.BundleRegistry.Get(90));
+			_compositeDraw = new Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall((Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLProgram) Uno.Runtime.Implementation.Internal.BundleRegistry.Get(91));
+			_overlayDraw = new Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall((Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLProgram) Uno.Runtime.Implementation.Internal.BundleRegistry.Get(92));
+			_imageDraw = new Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall((Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLProgram) Uno.Runtime.Implementation.Internal.BundleRegistry.Get(93));
+			_noiseDraw = new Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall((Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLProgram) Uno.Runtime.Implementation.Internal.BundleRegistry.Get(94));
+			_snowDraw = new Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall((Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLProgram) Uno.Runtime.Implementation.Internal.BundleRegistry.Get(95));
+			_vignetteDraw = new Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall((Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLProgram) Uno.Runtime.Implementation.Internal.BundleRegistry.Get(96));
 		}
 	}
 }

@@ -219,47 +219,47 @@ public class TerrainPart : Node
       if (Uno.Scenes.Context.Pass is DiffuseShininessPass)
       {
         // Shader constants are set before Use here and in the other branches that set them.
-        _draw_dee2339.Const(0, ((int)ColorSeed));
-        _draw_dee2339.Const(1, ((int)colorScheme.Length));
-        _draw_dee2339.Use();
-        _draw_dee2339.Attrib(2, batches[i].Positions.DataType, batches[i].Positions.VertexBuffer, batches[i].Positions.StrideInBytes, 0);
-        _draw_dee2339.Attrib(3, batches[i].Attrib0Buffer.DataType, batches[i].Attrib0Buffer.VertexBuffer, batches[i].Attrib0Buffer.StrideInBytes, 0);
-        _draw_dee2339.Uniform(4, ((float)DarkestColor));
-        _draw_dee2339.Uniform(5, ((float)OffsetOpacity));
-        _draw_dee2339.Uniform(6, ((float)colorScheme.Length));
-        _draw_dee2339.Uniform(7, ((Float3[])colorScheme));
-        _draw_dee2339.Uniform(8, ((Float3)OffsetGroundColor));
-        _draw_dee2339.Uniform(9, OnDraw_PixelColor_dee2339_9_5_9);
-        _draw_dee2339.Uniform(10, ((Float4x4)Matrix.Mul(Float4x4.Identity, Uno.Scenes.Context.Camera.Frustum.ViewProjection)));
-        _draw_dee2339.Sampler(11, ((Texture2D)p));
-        _draw_dee2339.Draw(batches[i].VertexCount, batches[i].Indices.DataType, batches[i].Indices.IndexBuffer);
+        _diffuseShininessDraw.Const(0, (int)ColorSeed);
+        _diffuseShininessDraw.Const(1, colorScheme.Length);
+        _diffuseShininessDraw.Use();
+        _diffuseShininessDraw.Attrib(2, batches[i].Positions.DataType, batches[i].Positions.VertexBuffer, batches[i].Positions.StrideInBytes, 0);
+        _diffuseShininessDraw.Attrib(3, batches[i].Attrib0Buffer.DataType, batches[i].Attrib0Buffer.VertexBuffer, batches[i].Attrib0Buffer.StrideInBytes, 0);
+        _diffuseShininessDraw.Uniform(4, DarkestColor);
+        _diffuseShininessDraw.Uniform(5, OffsetOpacity);
+        _diffuseShininessDraw.Uniform(6, (float)colorScheme.Length);
+        _diffuseShininessDraw.Uniform(7, colorScheme);
+        _diffuseShininessDraw.Uniform(8, OffsetGroundColor);
+        _diffuseShininessDraw.Uniform(9, _packedShininess);
+        _diffuseShininessDraw.Uniform(10, Matrix.Mul(Float4x4.Identity, Uno.Scenes.Context.Camera.Frustum.ViewProjection));
+        _diffuseShininessDraw.Sampler(11, p);
+        _diffuseShininessDraw.Draw(batches[i].VertexCount, batches[i].Indices.DataType, batches[i].Indices.IndexBuffer);
       }
       else if (Uno.Scenes.Context.Pass is NormalDepthPass)
       {
-        _draw_dee23dc.Use();
-        _draw_dee23dc.Attrib(0, batches[i].Positions.DataType, batches[i].Positions.VertexBuffer, batches[i].Positions.StrideInBytes, 0);
-        _draw_dee23dc.Attrib(1, batches[i].Attrib0Buffer.DataType, batches[i].Attrib0Buffer.VertexBuffer, batches[i].Attrib0Buffer.StrideInBytes, 0);
-        _draw_dee23dc.Attrib(2, batches[i].Normals.DataType, batches[i].Normals.VertexBuffer, batches[i].Normals.StrideInBytes, 0);
+        _normalDepthDraw.Use();
+        _normalDepthDraw.Attrib(0, batches[i].Positions.DataType, batches[i].Positions.VertexBuffer, batches[i].Positions.StrideInBytes, 0);
+        _normalDepthDraw.Attrib(1, batches[i].Attrib0Buffer.DataType, batches[i].Attrib0Buffer.VertexBuffer, batches[i].Attrib0Buffer.StrideInBytes, 0);
+        _normalDepthDraw.Attrib(2, batches[i].Normals.DataType, batches[i].Normals.VertexBuffer, batches[i].Normals.StrideInBytes, 0);
         // The upper-left 3x3 of the view matrix, the rotation part, for transforming normals.
-        _draw_dee23dc.Uniform(3, ((Float3x3)new Float3x3(new Float3(Uno.Scenes.Context.Camera.Frustum.View[0].X, Uno.Scenes.Context.Camera.Frustum.View[0].Y, Uno.Scenes.Context.Camera.Frustum.View[0].Z), new Float3(Uno.Scenes.Context.Camera.Frustum.View[1].X, Uno.Scenes.Context.Camera.Frustum.View[1].Y, Uno.Scenes.Context.Camera.Frustum.View[1].Z), new Float3(Uno.Scenes.Context.Camera.Frustum.View[2].X, Uno.Scenes.Context.Camera.Frustum.View[2].Y, Uno.Scenes.Context.Camera.Frustum.View[2].Z))));
-        _draw_dee23dc.Uniform(4, ((float)Uno.Scenes.Context.Camera.Frustum.ZNear));
+        _normalDepthDraw.Uniform(3, new Float3x3(new Float3(Uno.Scenes.Context.Camera.Frustum.View[0].X, Uno.Scenes.Context.Camera.Frustum.View[0].Y, Uno.Scenes.Context.Camera.Frustum.View[0].Z), new Float3(Uno.Scenes.Context.Camera.Frustum.View[1].X, Uno.Scenes.Context.Camera.Frustum.View[1].Y, Uno.Scenes.Context.Camera.Frustum.View[1].Z), new Float3(Uno.Scenes.Context.Camera.Frustum.View[2].X, Uno.Scenes.Context.Camera.Frustum.View[2].Y, Uno.Scenes.Context.Camera.Frustum.View[2].Z)));
+        _normalDepthDraw.Uniform(4, Uno.Scenes.Context.Camera.Frustum.ZNear);
         // The depth range far minus near, so the shader can scale depth between the planes.
-        _draw_dee23dc.Uniform(5, ((float)(Uno.Scenes.Context.Camera.Frustum.ZFar - Uno.Scenes.Context.Camera.Frustum.ZNear)));
-        _draw_dee23dc.Uniform(6, ((Float4x4)Matrix.Mul(Float4x4.Identity, Uno.Scenes.Context.Camera.Frustum.ViewProjection)));
-        _draw_dee23dc.Uniform(7, ((Float4x4)Matrix.Mul(Float4x4.Identity, Uno.Scenes.Context.Camera.Frustum.View)));
-        _draw_dee23dc.Uniform(8, ((Float4x4)Matrix.Transpose(Matrix.Invert(Float4x4.Identity))));
-        _draw_dee23dc.Draw(batches[i].VertexCount, batches[i].Indices.DataType, batches[i].Indices.IndexBuffer);
+        _normalDepthDraw.Uniform(5, Uno.Scenes.Context.Camera.Frustum.ZFar - Uno.Scenes.Context.Camera.Frustum.ZNear);
+        _normalDepthDraw.Uniform(6, Matrix.Mul(Float4x4.Identity, Uno.Scenes.Context.Camera.Frustum.ViewProjection));
+        _normalDepthDraw.Uniform(7, Matrix.Mul(Float4x4.Identity, Uno.Scenes.Context.Camera.Frustum.View));
+        _normalDepthDraw.Uniform(8, Matrix.Transpose(Matrix.Invert(Float4x4.Identity)));
+        _normalDepthDraw.Draw(batches[i].VertexCount, batches[i].Indices.DataType, batches[i].Indices.IndexBuffer);
       }
       else if (Uno.Scenes.Context.Pass is Lorsara.CalreTec.DepthPass)
       {
-        _draw_dee237b.Use();
-        _draw_dee237b.Attrib(0, batches[i].Positions.DataType, batches[i].Positions.VertexBuffer, batches[i].Positions.StrideInBytes, 0);
-        _draw_dee237b.Attrib(1, batches[i].Attrib0Buffer.DataType, batches[i].Attrib0Buffer.VertexBuffer, batches[i].Attrib0Buffer.StrideInBytes, 0);
-        _draw_dee237b.Uniform(2, ((float)Uno.Scenes.Context.Camera.Frustum.ZNear));
-        _draw_dee237b.Uniform(3, ((float)(Uno.Scenes.Context.Camera.Frustum.ZFar - Uno.Scenes.Context.Camera.Frustum.ZNear)));
-        _draw_dee237b.Uniform(4, ((Float4x4)Matrix.Mul(Float4x4.Identity, Uno.Scenes.Context.Camera.Frustum.ViewProjection)));
-        _draw_dee237b.Uniform(5, ((Float4x4)Matrix.Mul(Float4x4.Identity, Uno.Scenes.Context.Camera.Frustum.View)));
-        _draw_dee237b.Draw(batches[i].VertexCount, batches[i].Indices.DataType, batches[i].Indices.IndexBuffer);
+        _depthDraw.Use();
+        _depthDraw.Attrib(0, batches[i].Positions.DataType, batches[i].Positions.VertexBuffer, batches[i].Positions.StrideInBytes, 0);
+        _depthDraw.Attrib(1, batches[i].Attrib0Buffer.DataType, batches[i].Attrib0Buffer.VertexBuffer, batches[i].Attrib0Buffer.StrideInBytes, 0);
+        _depthDraw.Uniform(2, Uno.Scenes.Context.Camera.Frustum.ZNear);
+        _depthDraw.Uniform(3, Uno.Scenes.Context.Camera.Frustum.ZFar - Uno.Scenes.Context.Camera.Frustum.ZNear);
+        _depthDraw.Uniform(4, Matrix.Mul(Float4x4.Identity, Uno.Scenes.Context.Camera.Frustum.ViewProjection));
+        _depthDraw.Uniform(5, Matrix.Mul(Float4x4.Identity, Uno.Scenes.Context.Camera.Frustum.View));
+        _depthDraw.Draw(batches[i].VertexCount, batches[i].Indices.DataType, batches[i].Indices.IndexBuffer);
       }
       else if (Uno.Scenes.Context.Pass is EmissivePass)
       {
@@ -270,68 +270,68 @@ public class TerrainPart : Node
       {
         // Color writes are off, so this pass only lays down depth while using the same program as
         // DefaultPass. They are turned back on after the draw, for the DefaultPass branch.
-        _draw_dee23bd.WriteRed = false;
-        _draw_dee23bd.WriteGreen = false;
-        _draw_dee23bd.WriteBlue = false;
-        _draw_dee23bd.WriteAlpha = false;
-        _draw_dee23bd.Const(0, ((int)ColorSeed));
-        _draw_dee23bd.Const(1, ((int)colorScheme.Length));
-        _draw_dee23bd.Use();
-        _draw_dee23bd.Attrib(2, batches[i].Positions.DataType, batches[i].Positions.VertexBuffer, batches[i].Positions.StrideInBytes, 0);
-        _draw_dee23bd.Attrib(3, batches[i].Attrib0Buffer.DataType, batches[i].Attrib0Buffer.VertexBuffer, batches[i].Attrib0Buffer.StrideInBytes, 0);
-        _draw_dee23bd.Attrib(4, batches[i].Normals.DataType, batches[i].Normals.VertexBuffer, batches[i].Normals.StrideInBytes, 0);
-        _draw_dee23bd.Uniform(5, ((float)DarkestColor));
-        _draw_dee23bd.Uniform(6, ((float)OffsetOpacity));
-        _draw_dee23bd.Uniform(7, ((float)colorScheme.Length));
-        _draw_dee23bd.Uniform(8, ((Float3[])colorScheme));
-        _draw_dee23bd.Uniform(9, ((Float3)OffsetGroundColor));
-        _draw_dee23bd.Uniform(10, ((Float3)Uno.Scenes.Context.Camera.Transform.AbsolutePosition));
-        _draw_dee23bd.Uniform(11, ((Float4x4)Matrix.Mul(Float4x4.Identity, Uno.Scenes.Context.Camera.Frustum.ViewProjection)));
-        _draw_dee23bd.Uniform(12, ((Float4x4)Matrix.Transpose(Matrix.Invert(Float4x4.Identity))));
-        _draw_dee23bd.Sampler(13, ((Texture2D)p));
-        _draw_dee23bd.Draw(batches[i].VertexCount, batches[i].Indices.DataType, batches[i].Indices.IndexBuffer);
-        _draw_dee23bd.WriteRed = true;
-        _draw_dee23bd.WriteGreen = true;
-        _draw_dee23bd.WriteBlue = true;
-        _draw_dee23bd.WriteAlpha = true;
+        _defaultDraw.WriteRed = false;
+        _defaultDraw.WriteGreen = false;
+        _defaultDraw.WriteBlue = false;
+        _defaultDraw.WriteAlpha = false;
+        _defaultDraw.Const(0, (int)ColorSeed);
+        _defaultDraw.Const(1, colorScheme.Length);
+        _defaultDraw.Use();
+        _defaultDraw.Attrib(2, batches[i].Positions.DataType, batches[i].Positions.VertexBuffer, batches[i].Positions.StrideInBytes, 0);
+        _defaultDraw.Attrib(3, batches[i].Attrib0Buffer.DataType, batches[i].Attrib0Buffer.VertexBuffer, batches[i].Attrib0Buffer.StrideInBytes, 0);
+        _defaultDraw.Attrib(4, batches[i].Normals.DataType, batches[i].Normals.VertexBuffer, batches[i].Normals.StrideInBytes, 0);
+        _defaultDraw.Uniform(5, DarkestColor);
+        _defaultDraw.Uniform(6, OffsetOpacity);
+        _defaultDraw.Uniform(7, (float)colorScheme.Length);
+        _defaultDraw.Uniform(8, colorScheme);
+        _defaultDraw.Uniform(9, OffsetGroundColor);
+        _defaultDraw.Uniform(10, Uno.Scenes.Context.Camera.Transform.AbsolutePosition);
+        _defaultDraw.Uniform(11, Matrix.Mul(Float4x4.Identity, Uno.Scenes.Context.Camera.Frustum.ViewProjection));
+        _defaultDraw.Uniform(12, Matrix.Transpose(Matrix.Invert(Float4x4.Identity)));
+        _defaultDraw.Sampler(13, p);
+        _defaultDraw.Draw(batches[i].VertexCount, batches[i].Indices.DataType, batches[i].Indices.IndexBuffer);
+        _defaultDraw.WriteRed = true;
+        _defaultDraw.WriteGreen = true;
+        _defaultDraw.WriteBlue = true;
+        _defaultDraw.WriteAlpha = true;
       }
       else if (Uno.Scenes.Context.Pass is DefaultPass)
       {
-        _draw_dee23bd.Const(0, ((int)ColorSeed));
-        _draw_dee23bd.Const(1, ((int)colorScheme.Length));
-        _draw_dee23bd.Use();
-        _draw_dee23bd.Attrib(2, batches[i].Positions.DataType, batches[i].Positions.VertexBuffer, batches[i].Positions.StrideInBytes, 0);
-        _draw_dee23bd.Attrib(3, batches[i].Attrib0Buffer.DataType, batches[i].Attrib0Buffer.VertexBuffer, batches[i].Attrib0Buffer.StrideInBytes, 0);
-        _draw_dee23bd.Attrib(4, batches[i].Normals.DataType, batches[i].Normals.VertexBuffer, batches[i].Normals.StrideInBytes, 0);
-        _draw_dee23bd.Uniform(5, ((float)DarkestColor));
-        _draw_dee23bd.Uniform(6, ((float)OffsetOpacity));
-        _draw_dee23bd.Uniform(7, ((float)colorScheme.Length));
-        _draw_dee23bd.Uniform(8, ((Float3[])colorScheme));
-        _draw_dee23bd.Uniform(9, ((Float3)OffsetGroundColor));
-        _draw_dee23bd.Uniform(10, ((Float3)Uno.Scenes.Context.Camera.Transform.AbsolutePosition));
-        _draw_dee23bd.Uniform(11, ((Float4x4)Matrix.Mul(Float4x4.Identity, Uno.Scenes.Context.Camera.Frustum.ViewProjection)));
-        _draw_dee23bd.Uniform(12, ((Float4x4)Matrix.Transpose(Matrix.Invert(Float4x4.Identity))));
-        _draw_dee23bd.Sampler(13, ((Texture2D)p));
-        _draw_dee23bd.Draw(batches[i].VertexCount, batches[i].Indices.DataType, batches[i].Indices.IndexBuffer);
+        _defaultDraw.Const(0, (int)ColorSeed);
+        _defaultDraw.Const(1, colorScheme.Length);
+        _defaultDraw.Use();
+        _defaultDraw.Attrib(2, batches[i].Positions.DataType, batches[i].Positions.VertexBuffer, batches[i].Positions.StrideInBytes, 0);
+        _defaultDraw.Attrib(3, batches[i].Attrib0Buffer.DataType, batches[i].Attrib0Buffer.VertexBuffer, batches[i].Attrib0Buffer.StrideInBytes, 0);
+        _defaultDraw.Attrib(4, batches[i].Normals.DataType, batches[i].Normals.VertexBuffer, batches[i].Normals.StrideInBytes, 0);
+        _defaultDraw.Uniform(5, DarkestColor);
+        _defaultDraw.Uniform(6, OffsetOpacity);
+        _defaultDraw.Uniform(7, (float)colorScheme.Length);
+        _defaultDraw.Uniform(8, colorScheme);
+        _defaultDraw.Uniform(9, OffsetGroundColor);
+        _defaultDraw.Uniform(10, Uno.Scenes.Context.Camera.Transform.AbsolutePosition);
+        _defaultDraw.Uniform(11, Matrix.Mul(Float4x4.Identity, Uno.Scenes.Context.Camera.Frustum.ViewProjection));
+        _defaultDraw.Uniform(12, Matrix.Transpose(Matrix.Invert(Float4x4.Identity)));
+        _defaultDraw.Sampler(13, p);
+        _defaultDraw.Draw(batches[i].VertexCount, batches[i].Indices.DataType, batches[i].Indices.IndexBuffer);
       }
     }
   }
   // Internal use
-  float OnDraw_PixelColor_dee2339_9_5_9;
+  float _packedShininess;
   void init_DrawCalls()
   {
     // This value is computed once and passed as uniform 9 of the DiffuseShininessPass draw.
-    OnDraw_PixelColor_dee2339_9_5_9 = BufferPacker.PackTwoFloats(Math.Sqrt(0.183333337f), Math.Saturate(Vector.Length(new Float3(1.0f))));
-    _draw_dee2339 = new Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall((Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLProgram)Uno.Runtime.Implementation.Internal.BundleRegistry.Get(75));
-    _draw_dee23dc = new Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall((Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLProgram)Uno.Runtime.Implementation.Internal.BundleRegistry.Get(76));
-    _draw_dee237b = new Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall((Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLProgram)Uno.Runtime.Implementation.Internal.BundleRegistry.Get(77));
-    _draw_dee241e = new Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall((Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLProgram)Uno.Runtime.Implementation.Internal.BundleRegistry.Get(78));
-    _draw_dee23bd = new Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall((Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLProgram)Uno.Runtime.Implementation.Internal.BundleRegistry.Get(79));
+    _packedShininess = BufferPacker.PackTwoFloats(Math.Sqrt(0.183333337f), Math.Saturate(Vector.Length(new Float3(1.0f))));
+    _diffuseShininessDraw = new Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall((Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLProgram)Uno.Runtime.Implementation.Internal.BundleRegistry.Get(75));
+    _normalDepthDraw = new Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall((Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLProgram)Uno.Runtime.Implementation.Internal.BundleRegistry.Get(76));
+    _depthDraw = new Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall((Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLProgram)Uno.Runtime.Implementation.Internal.BundleRegistry.Get(77));
+    _emissiveDraw = new Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall((Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLProgram)Uno.Runtime.Implementation.Internal.BundleRegistry.Get(78));
+    _defaultDraw = new Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall((Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLProgram)Uno.Runtime.Implementation.Internal.BundleRegistry.Get(79));
   }
-  Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall _draw_dee2339;
-  Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall _draw_dee23dc;
-  Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall _draw_dee237b;
-  Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall _draw_dee241e;
-  Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall _draw_dee23bd;
+  Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall _diffuseShininessDraw;
+  Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall _normalDepthDraw;
+  Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall _depthDraw;
+  Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall _emissiveDraw;
+  Uno.Runtime.Implementation.ShaderBackends.OpenGL.GLDrawCall _defaultDraw;
 }
 }

@@ -437,7 +437,7 @@ namespace Everythingspawner
 				{
 					for (int z = 0; z < _height; z++)
 					{
-						coordList.Add(new float3((float)x, (float)y, (float)z) * _spacing);
+						coordList.Add(new float3(x, y, z) * _spacing);
 					}
 				}
 			}

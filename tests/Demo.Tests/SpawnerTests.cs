@@ -102,7 +102,7 @@ namespace Demo.Tests
 
 			// The depth pass turns colour writes off only for its own draws.
 			Assert.Equal(batches.Count, Draws(terrain, new Uno.Scenes.DepthPass()));
-			Assert.True(Private.Get<GLDrawCall>(terrain, "_draw_dee23bd").WriteRed);
+			Assert.True(Private.Get<GLDrawCall>(terrain, "_defaultDraw").WriteRed);
 		}
 
 		[Fact]
@@ -128,7 +128,7 @@ namespace Demo.Tests
 			Assert.Equal(320, Draws(spline, new NormalDepthPass()));
 			Assert.Equal(0, Draws(spline, new EmissivePass()));
 			Assert.Equal(320, Draws(spline, new Uno.Scenes.DepthPass()));
-			Assert.True(Private.Get<GLDrawCall>(spline, "_draw_7d1f16fd").WriteRed);
+			Assert.True(Private.Get<GLDrawCall>(spline, "_defaultDraw").WriteRed);
 		}
 
 		[Fact]
