@@ -19,28 +19,28 @@ public partial class Scene1 : Uno.Scenes.Scene
     /// </summary>
     protected override void OnUpdate()
     {
-        // The node output is cast to float each frame, so the depth-of-field focus range always
+        // The node output is copied each frame, so the depth-of-field focus range always
         // follows FloatNode1. Any value set on it elsewhere is overwritten on the next update.
-        CalreTec_Copy.DOFFocusRange = (float)FloatNode1.Output;
+        CalreTec_Copy.DOFFocusRange = FloatNode1.Output;
         // All five trees get the same end position from Transform522, read fresh every frame.
         // Moving Transform522 retargets every tree at once. A tree added to the scene follows it
         // only if it also gets a line here.
-        Tree1._lEndPos = (Uno.Float3)Transform522.Position;
-        Tree_Copy._lEndPos = (Uno.Float3)Transform522.Position;
-        Tree_Copy_2._lEndPos = (Uno.Float3)Transform522.Position;
-        Tree_Copy_3._lEndPos = (Uno.Float3)Transform522.Position;
-        Tree_Copy_4._lEndPos = (Uno.Float3)Transform522.Position;
-        // The flicker result becomes the glass emissive colour as a Float3. Because it is
+        Tree1._lEndPos = Transform522.Position;
+        Tree_Copy._lEndPos = Transform522.Position;
+        Tree_Copy_2._lEndPos = Transform522.Position;
+        Tree_Copy_3._lEndPos = Transform522.Position;
+        Tree_Copy_4._lEndPos = Transform522.Position;
+        // The flicker result becomes the glass emissive colour. Because it is
         // reassigned every frame, a colour set on VikingskipetGlass by any other means does not
         // last past one update.
-        VikingskipetGlass.EmissiveColor = (Uno.Float3)FlickerNode1.Result;
+        VikingskipetGlass.EmissiveColor = FlickerNode1.Result;
         // Only the position is copied from the camera, not rotation or scale. Transform5 therefore
         // moves with the camera but keeps its own orientation. Any offset stored in its position
         // is lost each frame.
-        Transform5.Position = (Uno.Float3)Camera1Transform.Position;
+        Transform5.Position = Camera1Transform.Position;
         // Transform52 follows the camera exactly like Transform5. The two stay in step only as
         // long as both lines are kept.
-        Transform52.Position = (Uno.Float3)Camera1Transform.Position;
+        Transform52.Position = Camera1Transform.Position;
         base.OnUpdate();
     }
     /// <summary>
