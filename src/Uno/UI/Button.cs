@@ -33,9 +33,8 @@ namespace Uno.UI
 
         public override string ToString()
         {
-            global::Uno.UI.Button self = this;
             // The Text is shown when it is set, and the base type text otherwise.
-            return self.Text ?? base.ToString();
+            return Text ?? base.ToString();
         }
 
         public Button()

@@ -19,16 +19,15 @@ namespace Uno.UI
         /// </summary>
         protected override void OnDraw(global::Uno.Float2 origin)
         {
-            global::Uno.UI.CheckBox self = this;
-            if (self.Appearance != null)
+            if (Appearance != null)
             {
             }
             else
             {
                 base.OnDraw(origin);
-                var d = self.ActualSize / 8;
-                if (self.IsChecked)
-                    global::Uno.Drawing.RoundedRectangle.Draw(global::Uno.Math.Round(origin + d), self.ActualSize - d * 2, self.ForegroundColor, 0);
+                var d = ActualSize / 8;
+                if (IsChecked)
+                    global::Uno.Drawing.RoundedRectangle.Draw(global::Uno.Math.Round(origin + d), ActualSize - d * 2, ForegroundColor, 0);
                 return;
             }
 

@@ -26,20 +26,18 @@ namespace Uno.UI
             [global::Uno.Designer.Hide()]
             get
             {
-                global::Uno.UI.CheckControl self = this;
-                return self.GetValue<global::Uno.UI.CheckControl, bool>(IsCheckedProperty);
+                return GetValue<global::Uno.UI.CheckControl, bool>(IsCheckedProperty);
             }
             [global::Uno.Designer.Hide()]
             set
             {
                 {
-                    global::Uno.UI.CheckControl self = this;
                     // Checked and Unchecked fire only on a real change. The handler chosen depends
                     // on the value read back after setting, in case the style system altered it.
-                    if (value != self.GetValue<global::Uno.UI.CheckControl, bool>(IsCheckedProperty))
+                    if (value != GetValue<global::Uno.UI.CheckControl, bool>(IsCheckedProperty))
                     {
-                        self.SetValue<global::Uno.UI.CheckControl, bool>(IsCheckedProperty, value);
-                        if (self.GetValue<global::Uno.UI.CheckControl, bool>(IsCheckedProperty))
+                        SetValue<global::Uno.UI.CheckControl, bool>(IsCheckedProperty, value);
+                        if (GetValue<global::Uno.UI.CheckControl, bool>(IsCheckedProperty))
                             OnChecked();
                         else
                             OnUnchecked();
@@ -49,10 +47,9 @@ namespace Uno.UI
         }
         protected override void OnClick()
         {
-            global::Uno.UI.CheckControl self = this;
             // The state is flipped before the base OnClick runs, so Click handlers already see the
             // new value.
-            self.IsChecked = !self.IsChecked;
+            IsChecked = !IsChecked;
             base.OnClick();
         }
 

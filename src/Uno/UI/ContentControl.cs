@@ -46,7 +46,6 @@ namespace Uno.UI
                 {
                     // Swapping content detaches the old child before attaching the new one, so an
                     // element is never registered with this control twice.
-                    global::Uno.UI.ContentControl self = this;
                     // Assigning the same element again returns here, so OnRemoved and OnAdded are
                     // not called for an unchanged child.
                     if (value == _content)
@@ -62,9 +61,9 @@ namespace Uno.UI
                     // The control's content alignment is copied only when the child has no
                     // alignment of its own, so an explicit alignment on the child always wins.
                     if (!_content.HasValue<global::Uno.UI.Element, global::Uno.UI.HorizontalAlignment>(global::Uno.UI.Element.HorizontalAlignmentProperty))
-                        _content.HorizontalAlignment = self.HorizontalContentAlignment;
+                        _content.HorizontalAlignment = HorizontalContentAlignment;
                     if (!_content.HasValue<global::Uno.UI.Element, global::Uno.UI.VerticalAlignment>(global::Uno.UI.Element.VerticalAlignmentProperty))
-                        _content.VerticalAlignment = self.VerticalContentAlignment;
+                        _content.VerticalAlignment = VerticalContentAlignment;
                     _content.OnAdded(this);
                 }
             }
@@ -75,8 +74,7 @@ namespace Uno.UI
             [global::Uno.Designer.Hide()]
             get
             {
-                global::Uno.UI.ContentControl self = this;
-                return self.GetValue<global::Uno.UI.ContentControl, global::Uno.UI.HorizontalAlignment>(HorizontalContentAlignmentProperty);
+                return GetValue<global::Uno.UI.ContentControl, global::Uno.UI.HorizontalAlignment>(HorizontalContentAlignmentProperty);
             }
         }
         [global::Uno.Designer.Hide()]
@@ -85,15 +83,13 @@ namespace Uno.UI
             [global::Uno.Designer.Hide()]
             get
             {
-                global::Uno.UI.ContentControl self = this;
-                return self.GetValue<global::Uno.UI.ContentControl, global::Uno.UI.VerticalAlignment>(VerticalContentAlignmentProperty);
+                return GetValue<global::Uno.UI.ContentControl, global::Uno.UI.VerticalAlignment>(VerticalContentAlignmentProperty);
             }
             [global::Uno.Designer.Hide()]
             set
             {
                 {
-                    global::Uno.UI.ContentControl self = this;
-                    self.SetValue<global::Uno.UI.ContentControl, global::Uno.UI.VerticalAlignment>(VerticalContentAlignmentProperty, value);
+                    SetValue<global::Uno.UI.ContentControl, global::Uno.UI.VerticalAlignment>(VerticalContentAlignmentProperty, value);
                 }
             }
         }
@@ -103,15 +99,13 @@ namespace Uno.UI
             [global::Uno.Designer.Hide()]
             get
             {
-                global::Uno.UI.ContentControl self = this;
-                return self.GetValue<global::Uno.UI.ContentControl, string>(TextProperty);
+                return GetValue<global::Uno.UI.ContentControl, string>(TextProperty);
             }
             [global::Uno.Designer.Hide()]
             set
             {
                 {
-                    global::Uno.UI.ContentControl self = this;
-                    self.SetValue<global::Uno.UI.ContentControl, string>(TextProperty, value);
+                    SetValue<global::Uno.UI.ContentControl, string>(TextProperty, value);
                 }
             }
         }
@@ -164,16 +158,15 @@ namespace Uno.UI
 
         protected override global::Uno.Float2 MeasureOverride(global::Uno.Float2 availableSize, MeasureFlags flags)
         {
-            global::Uno.UI.ContentControl self = this;
-            if (self.Content == null)
+            if (Content == null)
             {
             }
             else
             {
-                self.Content.Measure(availableSize, flags);
+                Content.Measure(availableSize, flags);
                 // The desired size comes from the child's size including its margin, raised to the
                 // control's minimum size.
-                return self.ApplyMinSize(availableSize, self.Content.DesiredSizeWithMargin, flags);
+                return ApplyMinSize(availableSize, Content.DesiredSizeWithMargin, flags);
             }
 
             return base.MeasureOverride(availableSize, flags);
@@ -181,12 +174,11 @@ namespace Uno.UI
 
         public override void HitTest(HitTestArgs args)
         {
-            global::Uno.UI.ContentControl self = this;
-            if (self.Content == null)
+            if (Content == null)
             {
             }
             else
-                self.Content.HitTest(args);
+                Content.HitTest(args);
             base.HitTest(args);
         }
 
@@ -197,21 +189,18 @@ namespace Uno.UI
         /// </summary>
         protected override global::Uno.Float2 ArrangeOverride(global::Uno.Float2 size)
         {
-            global::Uno.UI.ContentControl self = this;
-            if (self.Content == null)
+            if (Content == null)
             {
             }
             else
             {
-                var c = self.Content;
-                var px = self.Content.Position;
-                var pad = self.Padding;
+                var c = Content;
+                var px = Content.Position;
+                var pad = Padding;
                 var lo = px + new global::Uno.Float2(pad.X, pad.Y);
-                var ds = self.DesiredSize;
-                var pad1 = self.Padding;
-                var s = ds - new global::Uno.Float2(pad1.X, pad1.Y);
-                var pad2 = self.Padding;
-                c.Arrange(lo, s - new global::Uno.Float2(pad2.Z, pad2.W));
+                var ds = DesiredSize;
+                var s = ds - new global::Uno.Float2(pad.X, pad.Y);
+                c.Arrange(lo, s - new global::Uno.Float2(pad.Z, pad.W));
             }
 
             return base.ArrangeOverride(size);
@@ -219,40 +208,36 @@ namespace Uno.UI
 
         protected internal override void OnUpdate()
         {
-            global::Uno.UI.ContentControl self = this;
-            if (self.Content == null)
+            if (Content == null)
                 return;
-            self.Content.OnUpdate();
+            Content.OnUpdate();
         }
 
         protected internal override void OnFixedUpdate()
         {
-            global::Uno.UI.ContentControl self = this;
-            if (self.Content == null)
+            if (Content == null)
                 return;
-            self.Content.OnFixedUpdate();
+            Content.OnFixedUpdate();
         }
 
         public override void InvalidateStyle()
         {
-            global::Uno.UI.ContentControl self = this;
             // The base is invalidated first, and the child afterwards, so both follow the new
             // style.
             base.InvalidateStyle();
-            if (self.Content == null)
+            if (Content == null)
                 return;
-            self.Content.InvalidateStyle();
+            Content.InvalidateStyle();
         }
 
         protected override void OnDraw(Float2 origin)
         {
-            global::Uno.UI.ContentControl self = this;
             // The control's own visual, or its Appearance, is drawn first so that the content
             // appears on top of it.
             base.OnDraw(origin);
-            if (self.Content == null)
+            if (Content == null)
                 return;
-            self.Content.Draw(origin);
+            Content.Draw(origin);
         }
 
         static ContentControl()

@@ -26,8 +26,7 @@ namespace Uno.UI
         {
             get
             {
-                global::Uno.UI.Control self = this;
-                if (self.Appearance == _attachedAppearance)
+                if (Appearance == _attachedAppearance)
                 {
                 }
                 else
@@ -37,7 +36,7 @@ namespace Uno.UI
                     }
                     else
                         _attachedAppearance.OnRemoved(this);
-                    _attachedAppearance = self.Appearance;
+                    _attachedAppearance = Appearance;
                     if (_attachedAppearance != null)
                         _attachedAppearance.OnAdded(this);
                 }
@@ -51,37 +50,33 @@ namespace Uno.UI
             [global::Uno.Designer.Hide()]
             get
             {
-                global::Uno.UI.Control self = this;
-                return self.GetValue<global::Uno.UI.Control, global::Uno.UI.Element>(AppearanceProperty);
+                return GetValue<global::Uno.UI.Control, global::Uno.UI.Element>(AppearanceProperty);
             }
         }
         protected internal override void OnUpdate()
         {
-            global::Uno.UI.Control self = this;
-            if (self.AttachedAppearance == null)
+            if (AttachedAppearance == null)
                 return;
-            self.AttachedAppearance.OnUpdate();
+            AttachedAppearance.OnUpdate();
         }
 
         protected internal override void OnFixedUpdate()
         {
-            global::Uno.UI.Control self = this;
-            if (self.AttachedAppearance == null)
+            if (AttachedAppearance == null)
                 return;
-            self.AttachedAppearance.OnFixedUpdate();
+            AttachedAppearance.OnFixedUpdate();
         }
 
         protected override void OnDraw(global::Uno.Float2 origin)
         {
-            global::Uno.UI.Control self = this;
-            if (self.AttachedAppearance == null)
+            if (AttachedAppearance == null)
             {
             }
             else
             {
                 // When an Appearance is set, it replaces the control's own drawing instead of
                 // adding to it.
-                self.AttachedAppearance.Draw(origin);
+                AttachedAppearance.Draw(origin);
                 return;
             }
 
@@ -95,25 +90,23 @@ namespace Uno.UI
 
         protected override global::Uno.Float2 ArrangeOverride(global::Uno.Float2 size)
         {
-            global::Uno.UI.Control self = this;
-            if (self.AttachedAppearance == null)
+            if (AttachedAppearance == null)
             {
             }
             else
             {
                 // The appearance is measured and arranged at this control's desired size, keeping
                 // its own position.
-                self.AttachedAppearance.Measure(self.DesiredSize, MeasureFlags.Fill);
-                self.AttachedAppearance.Arrange(self.AttachedAppearance.Position, self.DesiredSize);
+                AttachedAppearance.Measure(DesiredSize, MeasureFlags.Fill);
+                AttachedAppearance.Arrange(AttachedAppearance.Position, DesiredSize);
             }
 
-            return Math.Min(size, self.DesiredSize);
+            return Math.Min(size, DesiredSize);
         }
 
         public override void HitTest(HitTestArgs args)
         {
-            global::Uno.UI.Control self = this;
-            if (self.AttachedAppearance == null)
+            if (AttachedAppearance == null)
             {
             }
             else
@@ -121,7 +114,7 @@ namespace Uno.UI
                 // Any hit on the appearance is reported as a hit on this control through the
                 // pushed callback.
                 args.PushCallback(AppearanceHit);
-                self.AttachedAppearance.HitTest(args);
+                AttachedAppearance.HitTest(args);
                 args.PopCallback();
                 return;
             }
@@ -143,14 +136,13 @@ namespace Uno.UI
 
         protected override void OnStylePropertyChanged(object property)
         {
-            global::Uno.UI.Control self = this;
             base.OnStylePropertyChanged(property);
-            if (self.AttachedAppearance == null)
+            if (AttachedAppearance == null)
                 return;
             // A style change on this control may affect how the appearance lays itself out, so
             // both its layout and its visuals are invalidated.
-            self.AttachedAppearance.InvalidateLayout();
-            self.AttachedAppearance.InvalidateVisual();
+            AttachedAppearance.InvalidateLayout();
+            AttachedAppearance.InvalidateVisual();
         }
 
         static Control()

@@ -25,30 +25,26 @@ namespace Uno.UI
         {
             get
             {
-                global::Uno.UI.RangeControl self = this;
-                return self.GetValue<global::Uno.UI.RangeControl, float>(MinimumProperty);
+                return GetValue<global::Uno.UI.RangeControl, float>(MinimumProperty);
             }
         }
         public float Maximum
         {
             get
             {
-                global::Uno.UI.RangeControl self = this;
-                return self.GetValue<global::Uno.UI.RangeControl, float>(MaximumProperty);
+                return GetValue<global::Uno.UI.RangeControl, float>(MaximumProperty);
             }
         }
         public float Value
         {
             get
             {
-                global::Uno.UI.RangeControl self = this;
-                return self.GetValue<global::Uno.UI.RangeControl, float>(ValueProperty);
+                return GetValue<global::Uno.UI.RangeControl, float>(ValueProperty);
             }
             set
             {
                 {
-                    global::Uno.UI.RangeControl self = this;
-                    self.SetValue<global::Uno.UI.RangeControl, float>(ValueProperty, value);
+                    SetValue<global::Uno.UI.RangeControl, float>(ValueProperty, value);
                 }
             }
         }

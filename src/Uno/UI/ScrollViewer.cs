@@ -41,34 +41,31 @@ namespace Uno.UI
         {
             get
             {
-                global::Uno.UI.ScrollViewer self = this;
-                return Math.Max(self.Content.DesiredSize - self.DesiredSize, new global::Uno.Float2(0));
+                return Math.Max(Content.DesiredSize - DesiredSize, new global::Uno.Float2(0));
             }
         }
 
         protected override global::Uno.Float2 MeasureOverride(global::Uno.Float2 availableSize, MeasureFlags flags)
         {
-            global::Uno.UI.ScrollViewer self = this;
             var r = base.MeasureOverride(availableSize, flags);
             // Content may take its minimum size along each scrollable axis instead of being
             // squeezed to fit, which is what makes it overflow and scroll.
             MeasureFlags f = MeasureFlags.Fill;
-            if ((self.AllowedScrollDirections & ScrollDirections.Horizontal) == ScrollDirections.Horizontal)
+            if ((AllowedScrollDirections & ScrollDirections.Horizontal) == ScrollDirections.Horizontal)
                 f |= MeasureFlags.UseMinimumHorizontal;
-            if ((self.AllowedScrollDirections & ScrollDirections.Vertical) == ScrollDirections.Vertical)
+            if ((AllowedScrollDirections & ScrollDirections.Vertical) == ScrollDirections.Vertical)
                 f |= MeasureFlags.UseMinimumVertical;
-            if (self.Content == null)
+            if (Content == null)
             {
             }
             else
-                self.Content.Measure(r, f);
+                Content.Measure(r, f);
             return r;
         }
 
         protected override global::Uno.Float2 ArrangeOverride(global::Uno.Float2 size)
         {
-            global::Uno.UI.ScrollViewer self = this;
-            if (self.Content == null)
+            if (Content == null)
             {
             }
             else
@@ -76,17 +73,17 @@ namespace Uno.UI
                 // The scroll offset is zeroed on axes that cannot scroll, then clamped to [0,
                 // MaxScroll]. The content is placed at the negative offset and keeps its full
                 // desired size.
-                var sp = self.ScrollPosition;
-                if ((self.AllowedScrollDirections & ScrollDirections.Horizontal) != ScrollDirections.Horizontal)
+                var sp = ScrollPosition;
+                if ((AllowedScrollDirections & ScrollDirections.Horizontal) != ScrollDirections.Horizontal)
                     sp = new global::Uno.Float2(0, sp.Y);
-                if ((self.AllowedScrollDirections & ScrollDirections.Vertical) != ScrollDirections.Vertical)
+                if ((AllowedScrollDirections & ScrollDirections.Vertical) != ScrollDirections.Vertical)
                     sp = new global::Uno.Float2(sp.X, 0);
                 sp = Math.Max(sp, new global::Uno.Float2(0));
-                sp = Math.Min(sp, self.MaxScroll);
-                self.Content.Arrange(-sp, self.Content.DesiredSize);
+                sp = Math.Min(sp, MaxScroll);
+                Content.Arrange(-sp, Content.DesiredSize);
             }
 
-            return Math.Min(size, self.DesiredSize);
+            return Math.Min(size, DesiredSize);
         }
 
         public ScrollViewer()

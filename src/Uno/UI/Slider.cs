@@ -15,8 +15,7 @@ namespace Uno.UI
         Float2 toCircle;
         void UpdateValue(Float2 pos)
         {
-            global::Uno.UI.Slider self = this;
-            self.Value = self.PositionToValue(pos);
+            Value = PositionToValue(pos);
         }
 
         /// <summary>
@@ -26,18 +25,16 @@ namespace Uno.UI
         /// </summary>
         float PositionToValue(Float2 pos)
         {
-            global::Uno.UI.Slider self = this;
-            var actualWidth = self.ActualSize.X;
-            var hh = self.ActualSize.Y / 2;
-            return self.Remap(pos.X, hh, actualWidth - hh, self.Minimum, self.Maximum);
+            var actualWidth = ActualSize.X;
+            var hh = ActualSize.Y / 2;
+            return Remap(pos.X, hh, actualWidth - hh, Minimum, Maximum);
         }
 
         Float2 ValueToPosition(float val)
         {
-            global::Uno.UI.Slider self = this;
-            var actualWidth = self.ActualSize.X;
-            var hh = self.ActualSize.Y / 2;
-            return new global::Uno.Float2(self.Remap(val, self.Minimum, self.Maximum, hh, actualWidth - hh), hh);
+            var actualWidth = ActualSize.X;
+            var hh = ActualSize.Y / 2;
+            return new global::Uno.Float2(Remap(val, Minimum, Maximum, hh, actualWidth - hh), hh);
         }
 
         /// <summary>
@@ -49,69 +46,65 @@ namespace Uno.UI
             return ((val - min) / (max - min)) * (newMax - newMin) + newMin;
         }
 
-        protected override void OnPointerDown(PointerDownArgs c)
+        protected override void OnPointerDown(PointerDownArgs args)
         {
-            global::Uno.UI.Slider self = this;
-            c.CapturePointer();
-            var hh = self.ActualSize.Y / 2;
-            var pc = self.FromAbsolute(c.PointCoord);
+            args.CapturePointer();
+            var hh = ActualSize.Y / 2;
+            var pc = FromAbsolute(args.PointCoord);
             // toCircle is the offset from the pointer to the knob centre. While dragging it is
             // added back, so grabbing the knob off-centre does not make it jump.
-            toCircle = self.ValueToPosition(self.Value) - pc;
+            toCircle = ValueToPosition(Value) - pc;
             // A press farther than the knob radius from the knob means a click on the track, so
             // the value jumps straight to the pointer.
             if (Vector.Length(toCircle) > hh)
             {
                 toCircle = new global::Uno.Float2(0);
-                self.UpdateValue(pc);
+                UpdateValue(pc);
             }
 
-            base.OnPointerDown(c);
+            base.OnPointerDown(args);
         }
 
-        protected override void OnPointerMove(PointerMoveArgs c)
+        protected override void OnPointerMove(PointerMoveArgs args)
         {
-            global::Uno.UI.Slider self = this;
-            if (c.IsPointerCaptured)
+            if (args.IsPointerCaptured)
             {
-                self.UpdateValue(self.FromAbsolute(c.PointCoord) + toCircle);
-                c.IsHandled = true;
+                UpdateValue(FromAbsolute(args.PointCoord) + toCircle);
+                args.IsHandled = true;
             }
 
-            base.OnPointerMove(c);
+            base.OnPointerMove(args);
         }
 
-        protected override void OnPointerUp(PointerUpArgs c)
+        protected override void OnPointerUp(PointerUpArgs args)
         {
-            global::Uno.UI.Slider self = this;
-            if (c.IsPointerCaptured)
+            if (args.IsPointerCaptured)
             {
-                self.UpdateValue(self.FromAbsolute(c.PointCoord) + toCircle);
-                c.ReleasePointer();
+                UpdateValue(FromAbsolute(args.PointCoord) + toCircle);
+                args.ReleasePointer();
             }
 
-            base.OnPointerUp(c);
+            base.OnPointerUp(args);
         }
 
         protected override void OnDraw(global::Uno.Float2 origin)
         {
-            global::Uno.UI.Slider self = this;
-            if (self.Appearance != null)
+            if (Appearance != null)
             {
             }
             else
             {
                 base.OnDraw(origin);
-                var h = self.ActualSize.Y / 8;
-                var circleR = self.ActualSize.Y - h * 2;
+                var h = ActualSize.Y / 8;
+                var circleR = ActualSize.Y - h * 2;
                 // The normalized position runs from 0 to 1. The knob's travel is the width minus
                 // the knob diameter and both insets, so it stays inside the control.
-                var x = (self.Value - self.Minimum) / (self.Maximum - self.Minimum);
+                var x = (Value - Minimum) / (Maximum - Minimum);
                 Float2 offset;
-                Float2 size = self.ActualSize;
+                Float2 size = ActualSize;
                 offset = new global::Uno.Float2(x * (size.X - circleR - h * 2), 0);
                 var circlePos = offset;
-                global::Uno.Drawing.RoundedRectangle.Draw(origin + circlePos + new Float2(h), new Float2(circleR, circleR), self.ForegroundColor, 0);
+                global::Uno.Drawing.RoundedRectangle.Draw(origin + circlePos + new Float2(h), new Float2(circleR, circleR), ForegroundColor, 0);
                 return;
             }
 

@@ -23,21 +23,19 @@ namespace Uno.UI
         {
             get
             {
-                global::Uno.UI.TextBox self = this;
-                if (self.Text != null)
-                    return Math.Clamp(_cursorPos, 0, self.Text.Length);
+                if (Text != null)
+                    return Math.Clamp(_cursorPos, 0, Text.Length);
                 return 0;
             }
             set
             {
                 {
-                    global::Uno.UI.TextBox self = this;
                     // The blink timer restarts only when the position actually changes, so the
                     // cursor stays fully visible right after it moves.
                     if (value != _cursorPos)
                     {
                         _cursorPos = value;
-                        self.ResetBlink();
+                        ResetBlink();
                     }
                 }
             }
@@ -55,119 +53,114 @@ namespace Uno.UI
             base.OnLostFocus(args);
         }
 
-        protected override void OnPointerDown(PointerDownArgs c)
+        protected override void OnPointerDown(PointerDownArgs args)
         {
-            global::Uno.UI.TextBox self = this;
-            c.CapturePointer();
-            self.InvalidateVisual();
-            self.UpdateCursorPos(c.PointCoord);
-            self.ResetBlink();
-            self.Focus();
-            c.IsHandled = true;
-            self.BubbleEvent(c);
+            args.CapturePointer();
+            InvalidateVisual();
+            UpdateCursorPos(args.PointCoord);
+            ResetBlink();
+            Focus();
+            args.IsHandled = true;
+            BubbleEvent(args);
         }
 
-        protected override void OnPointerMove(PointerMoveArgs c)
+        protected override void OnPointerMove(PointerMoveArgs args)
         {
-            global::Uno.UI.TextBox self = this;
-            if (c.IsPointerCaptured)
+            if (args.IsPointerCaptured)
             {
-                self.UpdateCursorPos(c.PointCoord);
-                c.IsHandled = true;
+                UpdateCursorPos(args.PointCoord);
+                args.IsHandled = true;
             }
 
-            base.OnPointerMove(c);
+            base.OnPointerMove(args);
         }
 
-        protected override void OnPointerUp(PointerUpArgs c)
+        protected override void OnPointerUp(PointerUpArgs args)
         {
-            if (c.IsPointerCaptured)
+            if (args.IsPointerCaptured)
             {
-                c.ReleasePointer();
-                c.IsHandled = true;
+                args.ReleasePointer();
+                args.IsHandled = true;
             }
 
-            base.OnPointerUp(c);
+            base.OnPointerUp(args);
         }
 
         void UpdateCursorPos(Float2 point)
         {
             var actualCoord = FromAbsolute(point);
-            global::Uno.UI.TextBox self = this;
             // The hit position is relative to the visible window of the text, so windowOffset is
             // added to turn it into an index into the full Text.
-            self.CursorPos = textBlock.GetTextPosVirtual(actualCoord.X - textBlock.Margin.X) + windowOffset;
+            CursorPos = textBlock.GetTextPosVirtual(actualCoord.X - textBlock.Margin.X) + windowOffset;
         }
 
-        protected override void OnKeyDown(KeyDownArgs c)
+        protected override void OnKeyDown(KeyDownArgs args)
         {
-            global::Uno.UI.TextBox self = this;
             // Keys are ignored while Text is null. Typing still works, because OnTextInput treats
             // null as an empty string.
-            if (self.Text == null)
+            if (Text == null)
                 return;
-            string r = self.Text ?? "";
-            switch (c.Key)
+            string r = Text ?? "";
+            switch (args.Key)
             {
                 case Key.LeftArrow:
-                    self.CursorPos = Math.Max(self.CursorPos - 1, 0);
+                    CursorPos = Math.Max(CursorPos - 1, 0);
                     break;
                 case Key.RightArrow:
-                    self.CursorPos = Math.Min(self.CursorPos + 1, self.Text.Length);
+                    CursorPos = Math.Min(CursorPos + 1, Text.Length);
                     break;
                 case Key.DeleteForward:
-                    if (self.CursorPos < self.Text.Length)
-                        self.Text = r.Substring(0, self.CursorPos) + r.Substring(self.CursorPos + 1);
+                    if (CursorPos < Text.Length)
+                        Text = r.Substring(0, CursorPos) + r.Substring(CursorPos + 1);
                     break;
                 case Key.Backspace:
                     // Backspace first moves the cursor left and then deletes the character now
                     // under it. For example, with "abc" and the cursor at 2, the result is "ac"
                     // with the cursor at 1.
-                    if (self.CursorPos > 0)
+                    if (CursorPos > 0)
                     {
-                        self.CursorPos = Math.Max(self.CursorPos - 1, 0);
-                        if (self.CursorPos < self.Text.Length)
-                            self.Text = r.Substring(0, self.CursorPos) + r.Substring(self.CursorPos + 1);
+                        CursorPos = Math.Max(CursorPos - 1, 0);
+                        if (CursorPos < Text.Length)
+                            Text = r.Substring(0, CursorPos) + r.Substring(CursorPos + 1);
                         else
-                            self.Text = r.Substring(0, self.CursorPos);
+                            Text = r.Substring(0, CursorPos);
                     }
 
                     break;
                 case Key.Home:
-                    self.CursorPos = 0;
+                    CursorPos = 0;
                     break;
                 case Key.End:
-                    self.CursorPos = r.Length;
+                    CursorPos = r.Length;
                     break;
             }
 
-            base.OnKeyDown(c);
+            base.OnKeyDown(args);
         }
 
-        protected override void OnTextInput(TextInputArgs c)
+        protected override void OnTextInput(TextInputArgs args)
         {
-            global::Uno.UI.TextBox self = this;
-            string tx = self.Text ?? "";
+            string tx = Text ?? "";
             // Line breaks and control characters below space are dropped, so the text stays
             // single-line. Each character is inserted at the cursor, and the cursor then advances
             // past it.
-            for (int i = 0; i < c.Text.Length; i++)
+            for (int i = 0; i < args.Text.Length; i++)
             {
-                switch (c.Text[i])
+                switch (args.Text[i])
                 {
                     case '\n':
                     case '\r':
                         continue;
                 }
 
-                var ch = c.Text[i];
+                var ch = args.Text[i];
                 if (ch >= ' ')
                 {
-                    self.Text = tx.Substring(0, self.CursorPos) + ch + tx.Substring(self.CursorPos);
-                    self.CursorPos = self.CursorPos + 1;
+                    Text = tx.Substring(0, CursorPos) + ch + tx.Substring(CursorPos);
+                    CursorPos = CursorPos + 1;
                     // The text is re-read after each insertion, because the style setter can alter
                     // or reject the value.
-                    tx = self.Text ?? "";
+                    tx = Text ?? "";
                 }
             }
         }
@@ -179,13 +172,12 @@ namespace Uno.UI
         /// </summary>
         protected void FindTextWindow()
         {
-            global::Uno.UI.TextBox self = this;
-            var text = self.Text ?? "";
-            if (_textWindowCachedText == text && _textWindowCachedWidth == self.ActualSize.X && _textWindowCachedCursor == self.CursorPos)
+            var text = Text ?? "";
+            if (_textWindowCachedText == text && _textWindowCachedWidth == ActualSize.X && _textWindowCachedCursor == CursorPos)
                 return;
 
-            _textWindowCachedWidth = self.ActualSize.X;
-            _textWindowCachedCursor = self.CursorPos;
+            _textWindowCachedWidth = ActualSize.X;
+            _textWindowCachedCursor = CursorPos;
             _textWindowCachedText = text;
             if (text.Length == 0)
             {
@@ -193,14 +185,14 @@ namespace Uno.UI
                 return;
             }
 
-            var maxW = self.ActualSize.X - textMargin * 2;
+            var maxW = ActualSize.X - textMargin * 2;
             // When the cursor is left of the window, the window start moves back to four
             // characters before the cursor, and never below 0, so some context stays visible.
             while (true)
             {
-                if (self.CursorPos >= windowOffset)
+                if (CursorPos >= windowOffset)
                     break;
-                windowOffset = self.CursorPos - 4;
+                windowOffset = CursorPos - 4;
                 if (windowOffset < 0)
                     windowOffset = 0;
             }
@@ -215,9 +207,9 @@ namespace Uno.UI
 
             // When the cursor is past the fitted end, the window end moves to the cursor and the
             // start moves forward until the slice fits again.
-            if (self.CursorPos > endPos)
+            if (CursorPos > endPos)
             {
-                endPos = self.CursorPos;
+                endPos = CursorPos;
                 for (; windowOffset < endPos; windowOffset++)
                 {
                     if (textBlock.MeasureStringVirtual(text.Substring(windowOffset, endPos - windowOffset)).X < maxW)
@@ -230,32 +222,30 @@ namespace Uno.UI
 
         protected override global::Uno.Float2 MeasureOverride(global::Uno.Float2 availableSize, MeasureFlags flags)
         {
-            global::Uno.UI.TextBox self = this;
-            self.FindTextWindow();
+            FindTextWindow();
             return base.MeasureOverride(availableSize, flags);
         }
 
         protected override void OnDraw(global::Uno.Float2 origin)
         {
-            global::Uno.UI.TextBox self = this;
-            self.FindTextWindow();
+            FindTextWindow();
             base.OnDraw(origin);
-            if (self.IsFocused)
+            if (IsFocused)
             {
-                var t = self.Text ?? "";
+                var t = Text ?? "";
                 var lh = textBlock.GetLineHeightVirtual();
                 // The cursor's x position is the measured width of the visible text from the
                 // window start up to the cursor.
-                var m = textBlock.MeasureStringVirtual(t.Substring(windowOffset, Math.Clamp(self.CursorPos, 0, t.Length) - windowOffset)).X;
+                var m = textBlock.MeasureStringVirtual(t.Substring(windowOffset, Math.Clamp(CursorPos, 0, t.Length) - windowOffset)).X;
                 // Opacity follows a cosine with a one-second period, starting at full when
                 // ResetBlink runs. The power curve keeps it near opaque for most of each cycle.
-                var p = Math.Cos((float)(self.GetSeconds() - blinkTime) * 2 * 3.1415927f) * 0.5f + 0.5f;
+                var p = Math.Cos((float)(GetSeconds() - blinkTime) * 2 * Math.PI) * 0.5f + 0.5f;
                 p = 1 - Math.Pow(1 - p, 4.3f);
-                var c = origin + new Float2(textMargin + m, self.ActualSize.Y / 2 - lh / 2);
+                var c = origin + new Float2(textMargin + m, ActualSize.Y / 2 - lh / 2);
                 RoundedRectangle.Draw(c, new Float2(1, lh), new Float4(1, 1, 1, p), 1);
                 // Redraws are requested every frame while the box has focus, so the blink keeps
                 // animating.
-                self.InvalidateVisual();
+                InvalidateVisual();
             }
         }
 
@@ -264,8 +254,7 @@ namespace Uno.UI
         float textMargin;
         void ResetBlink()
         {
-            global::Uno.UI.TextBox self = this;
-            blinkTime = self.GetSeconds();
+            blinkTime = GetSeconds();
         }
 
         double GetSeconds()
@@ -278,8 +267,7 @@ namespace Uno.UI
         string _textWindowCachedText;
         public TextBox()
         {
-            global::Uno.UI.TextBox self = this;
-            self.textMargin = 10;
+            textMargin = 10;
             global::Uno.UI.TextBox host = this;
             global::Uno.UI.TextBox owner = this;
             var block = new global::Uno.UI.TextBlock();

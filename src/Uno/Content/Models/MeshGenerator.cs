@@ -96,10 +96,10 @@ namespace Uno.Content.Models
 					float v = (float)row / (float)stacks;
 					texCoords[vertex] = new Float2(u, 1f - v);
 
-					float longitude = u * 6.2831855f;
+					float longitude = u * 2 * Math.PI;
 					// Latitude runs from -π/2 at row 0 to +π/2 at the last row, and Z is the pole
 					// axis.
-					float latitude = v * 3.1415927f - 1.5707964f;
+					float latitude = v * Math.PI - Math.PI / 2;
 					positions[vertex] = pivot + new Float3(Math.Cos(latitude) * Math.Cos(longitude) * radius, Math.Cos(latitude) * Math.Sin(longitude) * radius, Math.Sin(latitude) * radius);
 					// Normals are unit vectors independent of radius and pivot.
 					normals[vertex] = new Float3(Math.Cos(latitude) * Math.Cos(longitude), Math.Cos(latitude) * Math.Sin(longitude), Math.Sin(latitude));
